@@ -1,0 +1,60 @@
+using Android.Content;
+using Android.Gms.Maps.Model;
+using Android.OS;
+using EvneNor.Mobile.Contract.Models;
+using Java.Lang;
+
+namespace EvneNor.AppAndroid.Helpers;
+
+public static class ParceableExtensions
+{
+    /// <summary>
+    /// Returns default when the extra is missing or is not of type T.
+    /// </summary>
+    public static T GetParcelableExtraCompat<T>(this Intent intent, string name)
+    {
+        var value = intent.GetParcelableExtraCompat(name, typeof(T));
+        if (value is T item)
+        {
+            return item;
+        }
+
+        return default;
+    }
+
+    /// <summary>
+    /// Android 33 added the class-typed getter; earlier versions only have the untyped one.
+    /// </summary>
+    public static object GetParcelableExtraCompat(this Intent intent, string name, Type type) 
+    {
+        if (OperatingSystem.IsAndroidVersionAtLeast(33))
+        {
+            return intent.GetParcelableExtra(name, Class.FromType(type));
+        }
+        return intent.GetParcelableExtra(name);
+    }
+
+    public static T GetParceableCompat<T>(this Bundle bundle, string name)
+    {
+        var value = bundle.GetParceableCompat(name, typeof(T));
+        if (value is T item)
+        {
+            return item;
+        }
+
+        return default;
+    }
+
+    /// <summary>
+    /// Same version split as for intents; GetParceableCompat keeps this spelling and callers use
+    /// it.
+    /// </summary>
+    public static object GetParceableCompat(this Bundle bundle, string name, Type type)
+    {
+        if (OperatingSystem.IsAndroidVersionAtLeast(33))
+        {
+            return bundle.GetParcelable(name, Class.FromType(type));
+        }
+        return bundle.GetParcelable(name);
+    }
+}
