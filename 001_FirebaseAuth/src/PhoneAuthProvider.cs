@@ -541,6 +541,17 @@ namespace Firebase.Auth
 			/// Invoker.
 			/// </summary>
 			protected OnVerificationStateChangedCallbacks (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+			[Register (".ctor", "()V", "")]
+			public unsafe OnVerificationStateChangedCallbacks () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			{
+				const string __id = "()V";
+				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+					return;
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+				_members.InstanceMethods.FinishCreateInstance (__id, this, null);
+			}
 			/// <summary>
 			/// Keyed to the callbacks Java class with the abstract managed type. The Invoker's
 			/// table below uses the Invoker type instead.

@@ -75,3 +75,108 @@ namespace AndroidX.Camera.Core
 	[Register ("androidx/camera/core/CameraInfo", DoNotGenerateAcw = true)]
 	public interface ICameraInfo : IJavaObject { }
 }
+
+namespace Firebase
+{
+	[Register ("com/google/firebase/FirebaseException")]
+	public class FirebaseException : Java.Lang.Exception
+	{
+		public FirebaseException (string message) : base (message) { }
+		protected FirebaseException (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Android.Net
+{
+	[Register ("android/net/Uri")]
+	public abstract class Uri : Java.Lang.Object
+	{
+		protected Uri (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Android.Gms.Tasks
+{
+	[Register ("com/google/android/gms/tasks/Task")]
+	public abstract class Task : Java.Lang.Object
+	{
+		protected Task () { }
+		protected Task (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Android.App
+{
+	[Register ("android/app/Activity")]
+	public class Activity : Java.Lang.Object
+	{
+		public Activity () { }
+		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Java.IO
+{
+	[Register ("java/io/File")]
+	public class File : Java.Lang.Object
+	{
+		public string Path { get; }
+		public File (string path) { Path = path; }
+		public File (File parent, string child) { Path = System.IO.Path.Combine (parent.Path, child); }
+		public string AbsolutePath => System.IO.Path.GetFullPath (Path);
+		public string Name => System.IO.Path.GetFileName (Path);
+		public bool Exists () => System.IO.File.Exists (Path) || System.IO.Directory.Exists (Path);
+		public bool Mkdirs () { System.IO.Directory.CreateDirectory (Path); return true; }
+		public bool Delete () { if (System.IO.File.Exists (Path)) System.IO.File.Delete (Path); return true; }
+		public override string ToString () => Path;
+	}
+}
+
+namespace Java.Lang.Annotation
+{
+	public interface IAnnotation : IJavaObject { }
+}
+
+namespace Java.Net
+{
+	public interface IURLStreamHandlerFactory : IJavaObject { }
+}
+
+namespace Java.Security
+{
+	public interface IPrincipal : IJavaObject { }
+}
+
+namespace Java.Util.Functions
+{
+	public interface IFunction : IJavaObject { }
+}
+
+namespace Java.Util.Logging
+{
+	public interface IFilter : IJavaObject { }
+}
+
+namespace Org.Xml.Sax
+{
+	public interface IErrorHandler : IJavaObject { }
+}
+
+namespace Android.Gms.Common.Api
+{
+	public class ApiException : Java.Lang.Exception
+	{
+		public ApiException (string message) : base (message) { }
+	}
+}
+
+namespace Android.Graphics
+{
+	[Register ("android/graphics/PointF")]
+	public class PointF : Java.Lang.Object
+	{
+		public float X, Y;
+		public PointF () { }
+		public PointF (float x, float y) { X = x; Y = y; }
+	}
+}

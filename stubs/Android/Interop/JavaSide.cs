@@ -9,6 +9,7 @@ namespace Java.Interop
 
 	public class JavaState
 	{
+		public IntPtr Handle;
 		public string ClassName;
 		public object Peer;
 		public object Value;
@@ -27,7 +28,7 @@ namespace Java.Interop
 		{
 			lock (objects) {
 				var h = new IntPtr (next++);
-				objects [h] = new JavaState { ClassName = className, Value = value };
+				objects [h] = new JavaState { Handle = h, ClassName = className, Value = value };
 				return h;
 			}
 		}
@@ -42,11 +43,26 @@ namespace Java.Interop
 		{
 			if (o == null)
 				return IntPtr.Zero;
+			if (o is JavaState js)
+				return js.Handle;
 			if (o is IJavaPeerable p)
 				return p.PeerReference.Handle;
 			if (o is string s)
 				return New ("java/lang/String", s);
 			return New (o.GetType ().FullName, o);
+		}
+
+		public static Type FindType (string className)
+		{
+			lock (PeerTypes) {
+				if (className == null || PeerTypes.TryGetValue (className, out var t))
+					return PeerTypes.GetValueOrDefault (className ?? "");
+				foreach (var a in AppDomain.CurrentDomain.GetAssemblies ())
+					foreach (var c in a.GetTypes ())
+						if (!c.IsInterface && c.GetCustomAttributes (typeof (Android.Runtime.RegisterAttribute), false) is Android.Runtime.RegisterAttribute[] r && r.Length > 0 && r [0].Name == className && !c.Name.EndsWith ("Invoker"))
+							return PeerTypes [className] = c;
+				return null;
+			}
 		}
 
 		public static object Get (IntPtr handle)

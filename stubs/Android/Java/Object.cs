@@ -56,9 +56,9 @@ namespace Java.Lang
 			if (type.IsInstanceOfType (s.Value))
 				return s.Value;
 			Type t = null;
-			lock (JavaSide.PeerTypes)
-				if (s.ClassName != null && JavaSide.PeerTypes.TryGetValue (s.ClassName, out var pt) && type.IsAssignableFrom (pt))
-					t = pt;
+			var pt = JavaSide.FindType (s.ClassName);
+			if (pt != null && type.IsAssignableFrom (pt))
+				t = pt;
 			t ??= type;
 			if (t.IsInterface || t.IsAbstract)
 				t = t.Assembly.GetType (t.FullName + "Invoker") ?? t;
@@ -119,6 +119,7 @@ namespace Java.Lang
 	{
 		readonly long value;
 		public Long (long value) { this.value = value; }
+		public static Long ValueOf (long value) => new Long (value);
 		public long LongValue () => value;
 		public override string ToString () => value.ToString ();
 	}
