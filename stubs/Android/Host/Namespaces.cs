@@ -180,3 +180,24 @@ namespace Android.Graphics
 		public PointF (float x, float y) { X = x; Y = y; }
 	}
 }
+
+namespace Android.Util
+{
+	[Register ("android/util/SparseArray")]
+	public class SparseArray : Java.Lang.Object
+	{
+		public readonly Dictionary<int, Java.Lang.Object> Values = new Dictionary<int, Java.Lang.Object> ();
+	}
+}
+
+namespace Android.Graphics
+{
+	[Register ("android/graphics/Canvas")]
+	public class Canvas : Java.Lang.Object { }
+}
+
+namespace Android.Widget
+{
+	[Register ("android/widget/FrameLayout")]
+	public class FrameLayout : Android.Views.ViewGroup { }
+}

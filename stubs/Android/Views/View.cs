@@ -26,6 +26,9 @@ namespace Android.Views
 			return true;
 		}
 
+		protected virtual void DispatchSaveInstanceState (Android.Util.SparseArray container) { }
+		protected virtual void DispatchRestoreInstanceState (Android.Util.SparseArray container) { }
+
 		public virtual T FindViewById<T> (int id) where T : View => Find (id) as T;
 		public View FindViewById (int id) => Find (id);
 		internal virtual View Find (int id) => Id == id ? this : null;
