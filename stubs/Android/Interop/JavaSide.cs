@@ -55,13 +55,15 @@ namespace Java.Interop
 		public static Type FindType (string className)
 		{
 			lock (PeerTypes) {
-				if (className == null || PeerTypes.TryGetValue (className, out var t))
-					return PeerTypes.GetValueOrDefault (className ?? "");
+				if (className == null)
+					return null;
+				if (PeerTypes.TryGetValue (className, out var t))
+					return t;
 				foreach (var a in AppDomain.CurrentDomain.GetAssemblies ())
 					foreach (var c in a.GetTypes ())
 						if (!c.IsInterface && c.GetCustomAttributes (typeof (Android.Runtime.RegisterAttribute), false) is Android.Runtime.RegisterAttribute[] r && r.Length > 0 && r [0].Name == className && !c.Name.EndsWith ("Invoker"))
 							return PeerTypes [className] = c;
-				return null;
+				return PeerTypes [className] = null;
 			}
 		}
 

@@ -61,7 +61,8 @@ namespace Java.Interop
 			StaticMethods = new JniStaticMethods (this);
 			StaticFields = new JniStaticFields (this);
 			lock (JavaSide.PeerTypes)
-				JavaSide.PeerTypes.TryAdd (jniPeerTypeName, managedPeerType);
+				if (JavaSide.PeerTypes.GetValueOrDefault (jniPeerTypeName) == null)
+					JavaSide.PeerTypes [jniPeerTypeName] = managedPeerType;
 		}
 
 		internal static unsafe JniArgumentValue[] Args (string id, JniArgumentValue* p)
