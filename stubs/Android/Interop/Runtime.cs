@@ -82,14 +82,14 @@ namespace Android.Runtime
 		}
 		static unsafe object Call (IntPtr h, IntPtr id, JValue* args) => JavaSide.Invoke (h, id, Args (id, args));
 		public static unsafe void CallVoidMethod (IntPtr h, IntPtr id, JValue* args) => Call (h, id, args);
-		public static void CallVoidMethod (IntPtr h, IntPtr id) => JavaSide.Invoke (h, id, new JniArgumentValue [0]);
+		public static unsafe void CallVoidMethod (IntPtr h, IntPtr id) => CallVoidMethod (h, id, null);
 		public static unsafe IntPtr CallObjectMethod (IntPtr h, IntPtr id, JValue* args) => JavaSide.Of (Call (h, id, args));
-		public static IntPtr CallObjectMethod (IntPtr h, IntPtr id) => JavaSide.Of (JavaSide.Invoke (h, id, new JniArgumentValue [0]));
+		public static unsafe IntPtr CallObjectMethod (IntPtr h, IntPtr id) => CallObjectMethod (h, id, null);
 		public static unsafe int CallIntMethod (IntPtr h, IntPtr id, JValue* args) => Convert.ToInt32 (Call (h, id, args));
-		public static int CallIntMethod (IntPtr h, IntPtr id) => Convert.ToInt32 (JavaSide.Invoke (h, id, new JniArgumentValue [0]));
-		public static long CallLongMethod (IntPtr h, IntPtr id) => Convert.ToInt64 (JavaSide.Invoke (h, id, new JniArgumentValue [0]));
+		public static unsafe int CallIntMethod (IntPtr h, IntPtr id) => CallIntMethod (h, id, null);
+		public static unsafe long CallLongMethod (IntPtr h, IntPtr id) => CallLongMethod (h, id, null);
 		public static unsafe long CallLongMethod (IntPtr h, IntPtr id, JValue* args) => Convert.ToInt64 (Call (h, id, args));
-		public static bool CallBooleanMethod (IntPtr h, IntPtr id) => Convert.ToBoolean (JavaSide.Invoke (h, id, new JniArgumentValue [0]));
+		public static unsafe bool CallBooleanMethod (IntPtr h, IntPtr id) => CallBooleanMethod (h, id, null);
 		public static unsafe bool CallBooleanMethod (IntPtr h, IntPtr id, JValue* args) => Convert.ToBoolean (Call (h, id, args));
 
 		public static IntPtr StartCreateInstance (string jniClassName, string sig) => JavaSide.New (jniClassName);
