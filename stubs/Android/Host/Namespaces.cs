@@ -105,16 +105,6 @@ namespace Android.Gms.Tasks
 	}
 }
 
-namespace Android.App
-{
-	[Register ("android/app/Activity")]
-	public class Activity : Java.Lang.Object
-	{
-		public Activity () { }
-		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
-}
-
 namespace Java.IO
 {
 	[Register ("java/io/File")]
