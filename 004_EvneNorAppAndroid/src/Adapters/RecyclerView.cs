@@ -19,10 +19,8 @@ namespace EvneNor.AppAndroid.Adapters
             };
         }
 
-        /// <summary>
-        /// Read-only and given no value in this class, so With returns whatever a static
-        /// initializer has put here.
-        /// </summary>
-        public static readonly ViewDefinition ViewDefinition;
+        public static readonly ViewDefinition ViewDefinition = new(
+            parent => Android.Views.LayoutInflater.From(parent.Context).Inflate(Self.ViewResourceId, parent, false),
+            Self.Create);
     }
 }

@@ -10,7 +10,7 @@ using Java.Lang;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 
-public class FotoGridViewHolder : RecyclerView<FotoRegistroOcorrencia, FotoGridViewHolder>
+public class FotoGridViewHolder : RecyclerView<FotoRegistroOcorrencia, FotoGridViewHolder>, IRecyclerView
 {
     [FindView(Resource.Id.loading)]
     private readonly View _loading;

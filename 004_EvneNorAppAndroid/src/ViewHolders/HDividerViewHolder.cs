@@ -6,7 +6,7 @@ namespace EvneNor.AppAndroid.ViewHolders;
 /// <summary>
 /// Bound to a bool that is never read; the row only draws its layout.
 /// </summary>
-public class HDividerViewHolder : RecyclerView<bool, HDividerViewHolder>
+public class HDividerViewHolder : RecyclerView<bool, HDividerViewHolder>, IRecyclerView
 {
     public static new int ViewResourceId => Resource.Layout.hDividerViewHolder;
 

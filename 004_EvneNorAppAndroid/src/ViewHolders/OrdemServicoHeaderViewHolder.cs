@@ -10,7 +10,7 @@ using L3;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 
-public class OrdemServicoHeaderViewHolder : RecyclerView<OrdemServico, OrdemServicoHeaderViewHolder>
+public class OrdemServicoHeaderViewHolder : RecyclerView<OrdemServico, OrdemServicoHeaderViewHolder>, IRecyclerView
 {
     [FindView(Resource.Id.acoesButton)]
     private readonly ImageButton _acoesButton;

@@ -21,7 +21,7 @@ public class OrdemServicoViewHolderData
     public double? Distancia { get; set; }
 }
 
-public class OrdemServicoViewHolder : RecyclerView<OrdemServicoViewHolderData, OrdemServicoViewHolder>
+public class OrdemServicoViewHolder : RecyclerView<OrdemServicoViewHolderData, OrdemServicoViewHolder>, IRecyclerView
 {
     [FindView(Resource.Id.tituloTextView)]
     private readonly TextView _tituloTextView;

@@ -5,7 +5,7 @@ using EvneNor.Mobile.Contract.TransferObjects;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 
-public class PackHeaderViewHolder : RecyclerView<Pack, PackHeaderViewHolder>
+public class PackHeaderViewHolder : RecyclerView<Pack, PackHeaderViewHolder>, IRecyclerView
 {
     [FindView(Resource.Id.informacoesTextView)]
     private readonly TextView _informacoesTextView;

@@ -10,7 +10,7 @@ using L3;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 
-public class PackViewHolder : RecyclerView<Pack, PackViewHolder>
+public class PackViewHolder : RecyclerView<Pack, PackViewHolder>, IRecyclerView
 {
     [FindView(Resource.Id.primaryTextView)]
     private readonly TextView _primaryTextView;

@@ -18,7 +18,7 @@ public class ParadaViewHolderData
     required public int QtdeEtapas { get; set; }
 }
 
-public class ParadaHeaderViewHolder : RecyclerView<Parada, ParadaHeaderViewHolder>
+public class ParadaHeaderViewHolder : RecyclerView<Parada, ParadaHeaderViewHolder>, IRecyclerView
 {
     [FindView(Resource.Id.informacoesTextView)]
     private readonly TextView _informacoesTextView;

@@ -14,7 +14,7 @@ namespace EvneNor.AppAndroid.ViewHolders;
 /// Binds one stop row; tapping it opens the stop screen with the pack and stop global ids as
 /// extras.
 /// </summary>
-public class ParadaViewHolder : RecyclerView<ParadaViewHolderData, ParadaViewHolder>
+public class ParadaViewHolder : RecyclerView<ParadaViewHolderData, ParadaViewHolder>, IRecyclerView
 {
     public static int ViewResourceId => Resource.Layout.adapter_parada;
 

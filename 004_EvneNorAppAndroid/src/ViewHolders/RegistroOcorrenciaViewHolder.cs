@@ -17,7 +17,7 @@ namespace EvneNor.AppAndroid.ViewHolders;
 /// <summary>
 /// Binds one recorded incident with its receiver, notes, signature and photo grid.
 /// </summary>
-public class RegistroOcorrenciaViewHolder : RecyclerView<RegistroOcorrencia, RegistroOcorrenciaViewHolder>
+public class RegistroOcorrenciaViewHolder : RecyclerView<RegistroOcorrencia, RegistroOcorrenciaViewHolder>, IRecyclerView
 {
     public static int ViewResourceId => Resource.Layout.adapter_registro_ocorrencia;
 

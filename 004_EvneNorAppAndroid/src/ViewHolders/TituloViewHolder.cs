@@ -20,7 +20,7 @@ public class TituloViewHolderData
     public static implicit operator TituloViewHolderData(string texto) => new() { Texto = texto };
 }
 
-public class TituloViewHolder : RecyclerView<TituloViewHolderData, TituloViewHolder>
+public class TituloViewHolder : RecyclerView<TituloViewHolderData, TituloViewHolder>, IRecyclerView
 {
     /// <summary>
     /// Rotation in degrees; expanded turns the chevron upside down.

@@ -189,5 +189,9 @@ namespace Android.Graphics
 namespace Android.Widget
 {
 	[Register ("android/widget/FrameLayout")]
-	public class FrameLayout : Android.Views.ViewGroup { }
+	public class FrameLayout : Android.Views.ViewGroup
+	{
+		public FrameLayout () { }
+		public FrameLayout (Android.Content.Context context) : base (context) { }
+	}
 }

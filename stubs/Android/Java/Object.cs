@@ -99,7 +99,9 @@ namespace Java.Lang
 		public override string ToString () => "class " + Name;
 	}
 
-	public sealed class String : Object
+	public interface ICharSequence : IJavaObject { }
+
+	public sealed class String : Object, ICharSequence
 	{
 		readonly string value;
 		public String (string value) : base (JavaSide.New ("java/lang/String", value), JniHandleOwnership.TransferLocalRef) { this.value = value; }

@@ -11,6 +11,13 @@ namespace Android.Views
 	public class View : Java.Lang.Object
 	{
 		public View () { }
+		public View (Android.Content.Context context) { Context = context; }
+		public View (Android.Content.Context context, Android.Util.IAttributeSet attrs) : this (context) { }
+		public Android.Content.Context Context { get; internal set; }
+		public float Rotation { get; set; }
+		public ViewGroup.LayoutParams LayoutParameters { get; set; }
+		public bool RequestFocus () { Focused = this; return true; }
+		public static View Focused { get; private set; }
 		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public virtual int Id { get; set; } = -1;
 		public ViewStates Visibility { get; set; }
@@ -39,6 +46,17 @@ namespace Android.Views
 	{
 		readonly List<View> children = new List<View> ();
 		protected ViewGroup () { }
+		protected ViewGroup (Android.Content.Context context) : base (context) { }
+		protected ViewGroup (Android.Content.Context context, Android.Util.IAttributeSet attrs) : base (context) { }
+		public class LayoutParams : Java.Lang.Object
+		{
+			public const int MatchParent = -1;
+			public const int WrapContent = -2;
+			public LayoutParams (int width, int height) { Width = width; Height = height; }
+			public int Width { get; set; }
+			public int Height { get; set; }
+		}
+		public System.Collections.Generic.IEnumerable<View> Children => children;
 		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public int ChildCount => children.Count;
 		public View GetChildAt (int i) => i >= 0 && i < children.Count ? children [i] : null;
