@@ -122,6 +122,18 @@ namespace Android.App
 		Intent resultData;
 		public void SetResult (Result resultCode, Intent data = null) { this.resultCode = resultCode; resultData = data; }
 
+		public Android.Views.View ContentView { get; private set; }
+		public Android.Views.Window Window { get; } = new Android.Views.Window ();
+		public Android.Views.MenuInflater MenuInflater => new Android.Views.MenuInflater (this);
+		public Android.Content.PM.PackageManager PackageManager => new Android.Content.PM.PackageManager ();
+		public virtual void SetContentView (int layoutResID) => ContentView = Android.Views.LayoutInflater.From (this).Inflate (layoutResID, null, false);
+		public T FindViewById<T> (int id) where T : Android.Views.View => ContentView?.FindViewById<T> (id);
+		public Android.Views.View FindViewById (int id) => ContentView?.FindViewById (id);
+		public bool RequestWindowFeature (Android.Views.WindowFeatures feature) => true;
+		public virtual bool OnCreateOptionsMenu (Android.Views.IMenu menu) => false;
+		public virtual bool OnOptionsItemSelected (Android.Views.IMenuItem item) => false;
+		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Android.Content.PM.Permission [] grantResults) { }
+
 		public void RunOnUiThread (Action action) => Looper.MainLooper.Post (action);
 
 		protected virtual void OnCreate (Bundle savedInstanceState) { }

@@ -70,8 +70,12 @@ namespace Android.Content
 		public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.System;
 		public string GetString (int resId) => Resources.GetString (resId);
 
+		public virtual ComponentName StartService (Intent intent) => Android.App.Service.Start (intent);
+		public virtual bool StopService (Intent intent) => Android.App.Service.Stop (intent);
 		public virtual void StartActivity (Intent intent) => Android.App.Activity.Start (this, intent, -1);
 	}
+
+	public class ComponentName : Java.Lang.Object { }
 
 	public class ContextWrapper : Context
 	{
