@@ -1,3 +1,4 @@
+using System;
 using Firebase;
 using Firebase.Auth;
 using Object = Java.Lang.Object;

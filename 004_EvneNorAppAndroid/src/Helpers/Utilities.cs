@@ -1,3 +1,4 @@
+using System;
 using Android.Content;
 using Android.Gms.Maps.Model;
 using EvneNor.Utils;

@@ -1,3 +1,4 @@
+using System;
 using Android.Graphics.Drawables;
 using Android.Views;
 using AndroidX.Core.Content;

@@ -8,6 +8,12 @@ namespace Android.Runtime
 {
 	public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2, DoNotRegister = 0x10 }
 
+	// Stand-in: resource ids are the app's constants as they stand; nothing to rewrite at run time.
+	public static class ResourceIdManager
+	{
+		public static void UpdateIdValues () { }
+	}
+
 	public interface IJavaObject : IDisposable
 	{
 		IntPtr Handle { get; }
