@@ -180,12 +180,6 @@ namespace Android.Util
 	}
 }
 
-namespace Android.Graphics
-{
-	[Register ("android/graphics/Canvas")]
-	public class Canvas : Java.Lang.Object { }
-}
-
 namespace Android.Widget
 {
 	[Register ("android/widget/FrameLayout")]
