@@ -102,6 +102,51 @@ namespace Android.Gms.Tasks
 	{
 		protected Task () { }
 		protected Task (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public virtual bool IsSuccessful => false;
+		public virtual Java.Lang.Exception Exception => null;
+		public virtual Java.Lang.Object Result => null;
+		public virtual Task AddOnCompleteListener (IOnCompleteListener listener) { listener.OnComplete (this); return this; }
+	}
+
+	public interface IOnCompleteListener
+	{
+		void OnComplete (Task task);
+	}
+
+	/// A task already settled with its result or its failure.
+	public class TaskCompletionSource : Java.Lang.Object
+	{
+		readonly Settled task = new Settled ();
+		public Task Task => task;
+		public void SetResult (Java.Lang.Object result) => task.result = result;
+		public void SetException (Java.Lang.Exception exception) => task.exception = exception;
+
+		class Settled : Task
+		{
+			internal Java.Lang.Object result;
+			internal Java.Lang.Exception exception;
+			public override bool IsSuccessful => exception == null;
+			public override Java.Lang.Exception Exception => exception;
+			public override Java.Lang.Object Result => result;
+		}
+	}
+}
+
+namespace Android.Gms.Extensions
+{
+	public static class TasksExtensions
+	{
+		public static System.Threading.Tasks.Task<T> AsAsync<T> (this Android.Gms.Tasks.Task task) where T : Java.Lang.Object =>
+			task.IsSuccessful ? System.Threading.Tasks.Task.FromResult ((T) task.Result) : System.Threading.Tasks.Task.FromException<T> (task.Exception);
+	}
+}
+
+namespace Firebase.Crashlytics
+{
+	public class FirebaseCrashlytics : Java.Lang.Object
+	{
+		public static FirebaseCrashlytics Instance { get; } = new FirebaseCrashlytics ();
+		public void RecordException (Java.Lang.Throwable throwable) => Console.Error.WriteLine ("[crashlytics] " + throwable.Message);
 	}
 }
 

@@ -187,6 +187,7 @@ namespace Android.Graphics.Drawables
 	public class Drawable : Java.Lang.Object
 	{
 		public string Name { get; set; }
+		public byte [] Bytes { get; set; }
 		public int IntrinsicWidth { get; set; } = 24;
 		public int IntrinsicHeight { get; set; } = 24;
 		public virtual Drawable Mutate () => this;
