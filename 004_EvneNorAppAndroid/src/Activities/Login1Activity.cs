@@ -7,7 +7,6 @@ using EvneNor.AppAndroid;
 using EvneNor.AppAndroid.Activities;
 using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
-using EvneNor.AppAndroid.Models;
 using Firebase.Auth;
 using Google.Android.Material.TextField;
 using System;

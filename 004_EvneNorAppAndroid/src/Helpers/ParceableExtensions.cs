@@ -2,7 +2,6 @@ using System;
 using Android.Content;
 using Android.Gms.Maps.Model;
 using Android.OS;
-using EvneNor.Mobile.Contract.Models;
 using Java.Lang;
 
 namespace EvneNor.AppAndroid.Helpers;

@@ -39,6 +39,7 @@ namespace Android.App
 	{
 		public string Label { get; set; }
 		public bool MainLauncher { get; set; }
+		public bool HardwareAccelerated { get; set; }
 		public string Theme { get; set; }
 		public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
 		public Android.Views.SoftInput WindowSoftInputMode { get; set; }
@@ -148,6 +149,14 @@ namespace Android.App
 	}
 
 	public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class IntentFilterAttribute : Attribute
+	{
+		public IntentFilterAttribute (string [] actions) { Actions = actions; }
+		public string [] Actions { get; }
+		public string [] Categories { get; set; }
+	}
 }
 
 namespace Android.Content.PM

@@ -28,7 +28,9 @@ namespace Android.Content
 
 		public static string DataFolder => Environment.GetEnvironmentVariable ("EVNENOR_DATA") ?? "data";
 		static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences> ();
-		static readonly Dictionary<string, object> services = new Dictionary<string, object> ();
+		static readonly Dictionary<string, object> services = new Dictionary<string, object> {
+			[LocationService] = new Android.Locations.LocationManager (),
+		};
 
 		public virtual string PackageName => "br.com.evnenor.biker.debug";
 		public virtual Context ApplicationContext => Android.App.Application.Context;
