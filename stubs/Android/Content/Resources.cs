@@ -27,31 +27,42 @@ namespace Android.Content.Res
 
 		Dictionary<(string, string), string> values;
 
-		/// The (kind, name) of a resource id, found among the constants of the loaded Resource.* classes.
+		static Dictionary<int, (string Kind, string Name)> names;
+		static Dictionary<(string, string), int> ids;
+		static int assemblies;
+
+		/// The app's resource constants (the loaded Resource.* classes), read again only when more assemblies are loaded.
+		static void Load ()
+		{
+			var loaded = AppDomain.CurrentDomain.GetAssemblies ();
+			if (names != null && loaded.Length == assemblies)
+				return;
+			var n = new Dictionary<int, (string, string)> ();
+			var i = new Dictionary<(string, string), int> ();
+			foreach (var type in loaded.Where (a => !a.IsDynamic)
+					.SelectMany (a => { try { return a.GetTypes (); } catch (ReflectionTypeLoadException e) { return e.Types.Where (t => t != null); } })
+					.Where (t => t.DeclaringType?.Name == "Resource"))
+				foreach (var field in type.GetFields (BindingFlags.Public | BindingFlags.Static))
+					if (field.IsLiteral && field.FieldType == typeof (int)) {
+						var key = (type.Name.ToLowerInvariant (), field.Name);
+						n.TryAdd ((int) field.GetRawConstantValue (), key);
+						i.TryAdd (key, (int) field.GetRawConstantValue ());
+					}
+			(names, ids, assemblies) = (n, i, loaded.Length);
+		}
+
+		/// The (kind, name) of a resource id.
 		public static (string Kind, string Name) NameOf (int id)
 		{
-			foreach (var type in ResourceClasses ())
-				foreach (var field in type.GetFields (BindingFlags.Public | BindingFlags.Static))
-					if (field.IsLiteral && field.FieldType == typeof (int) && (int) field.GetRawConstantValue () == id)
-						return (type.Name.ToLowerInvariant (), field.Name);
-			return (null, null);
+			Load ();
+			return names.TryGetValue (id, out var r) ? r : (null, null);
 		}
 
 		public int GetIdentifier (string name, string kind, string package)
 		{
-			foreach (var type in ResourceClasses ().Where (t => t.Name.Equals (kind, StringComparison.OrdinalIgnoreCase))) {
-				var field = type.GetField (name, BindingFlags.Public | BindingFlags.Static);
-				if (field != null)
-					return (int) field.GetRawConstantValue ();
-			}
-			return 0;
+			Load ();
+			return ids.GetValueOrDefault ((kind.ToLowerInvariant (), name));
 		}
-
-		static IEnumerable<Type> ResourceClasses () =>
-			AppDomain.CurrentDomain.GetAssemblies ()
-				.Where (a => !a.IsDynamic)
-				.SelectMany (a => { try { return a.GetTypes (); } catch (ReflectionTypeLoadException e) { return e.Types.Where (t => t != null); } })
-				.Where (t => t.DeclaringType?.Name == "Resource");
 
 		public string Value (string kind, string name)
 		{
