@@ -79,7 +79,7 @@ namespace Android.Graphics
 		public enum CompressFormat { Jpeg, Png }
 
 		internal SKBitmap B;
-		Bitmap (SKBitmap b) { B = b; }
+		internal Bitmap (SKBitmap b) { B = b; }
 		public int Width => B.Width;
 		public int Height => B.Height;
 
@@ -106,9 +106,7 @@ namespace Android.Graphics
 
 	public static class BitmapFactory
 	{
-		public static Bitmap DecodeFile (string pathName) => typeof (Bitmap).GetConstructor (
-			System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new [] { typeof (SKBitmap) })
-			.Invoke (new object [] { SKBitmap.Decode (pathName) }) as Bitmap;
+		public static Bitmap DecodeFile (string pathName) => new Bitmap (SKBitmap.Decode (pathName));
 	}
 
 	[Android.Runtime.Register ("android/graphics/Canvas")]
