@@ -132,7 +132,7 @@ namespace AndroidX.AppCompat.App
 namespace AndroidX.Fragment.App
 {
 	[Register ("androidx/fragment/app/FragmentActivity")]
-	public class FragmentActivity : Android.App.Activity
+	public partial class FragmentActivity : Android.App.Activity
 	{
 		public FragmentActivity () { }
 		protected FragmentActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }

@@ -52,6 +52,8 @@ namespace Android.Views
 				text.Text = Text ((string) e.Attribute (android + "text"));
 				text.Hint = Text ((string) e.Attribute (android + "hint"));
 			}
+			if (view is AndroidX.Fragment.App.FragmentContainerView container)
+				container.Name = (string) e.Attribute (android + "name");
 			if (view is ViewGroup group)
 				foreach (var child in e.Elements ())
 					group.AddView (Build (child));
@@ -69,6 +71,7 @@ namespace Android.Views
 		{
 			var simple = name.Contains ('.') ? null : name switch {
 				"View" => typeof (View),
+				"fragment" => typeof (AndroidX.Fragment.App.FragmentContainerView),
 				"ScrollView" or "RelativeLayout" or "FrameLayout" => typeof (Android.Widget.FrameLayout),
 				_ => Type.GetType ("Android.Widget." + name),
 			};
