@@ -162,6 +162,11 @@ namespace AndroidX.Core.Content
 		public static Android.Content.PM.Permission CheckSelfPermission (Context context, string permission) =>
 			AndroidX.Core.App.ActivityCompat.Granted.Contains (permission) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied;
 		public static void StartForegroundService (Context context, Intent intent) => context.StartService (intent);
+		public static Java.Util.Concurrent.IExecutor GetMainExecutor (Context context) => new MainExecutor ();
+		class MainExecutor : Java.Lang.Object, Java.Util.Concurrent.IExecutor
+		{
+			public void Execute (Java.Lang.IRunnable command) => Android.OS.Looper.MainLooper.Post (command.Run);
+		}
 	}
 }
 

@@ -19,6 +19,14 @@ namespace Java.Nio
 	{
 		public byte [] Array { get; private set; }
 		public static ByteBuffer Wrap (byte [] bytes) => new ByteBuffer { Array = bytes };
+		int position;
+		public ByteBuffer Position (int newPosition) { position = newPosition; return this; }
+		public ByteBuffer Get (byte [] dst, int offset, int length)
+		{
+			System.Array.Copy (Array, position, dst, offset, length);
+			position += length;
+			return this;
+		}
 	}
 }
 
