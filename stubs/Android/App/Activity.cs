@@ -74,6 +74,10 @@ namespace Android.App
 		/// Starts the activity an intent names (on the main looper), the way the system does for StartActivity.
 		internal static void Start (Context from, Intent intent, int requestCode)
 		{
+			if (intent.Action == Android.Provider.MediaStore.ActionImageCapture) {
+				Android.Provider.MediaStore.Capture (from, intent, requestCode);
+				return;
+			}
 			if (intent.Component == null) {
 				Console.WriteLine ($"[intent] {intent.Action} {intent.Data} {intent.Type}");
 				return;
@@ -145,6 +149,7 @@ namespace Android.App
 		protected virtual void OnSaveInstanceState (Bundle outState) { }
 		protected virtual void OnNewIntent (Intent intent) { }
 		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
+		internal void DeliverResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 		public virtual void OnBackPressed () => Finish ();
 	}
 

@@ -30,6 +30,8 @@ namespace Android.Content
 		static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences> ();
 		static readonly Dictionary<string, object> services = new Dictionary<string, object> {
 			[LocationService] = new Android.Locations.LocationManager (),
+			[VibratorService] = new Android.OS.Vibrator (),
+			[VibratorManagerService] = new Android.OS.VibratorManager (),
 		};
 
 		public virtual string PackageName => "br.com.evnenor.biker.debug";
@@ -162,7 +164,7 @@ namespace Android.Content
 
 		public Intent () { }
 		public Intent (Context context, Type type) { Component = type; }
-		public Intent (string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+		public Intent (string action, Android.Net.Uri uri = null) { Action = action; Data = uri; }
 
 		public Type Component { get; }
 		public string Action { get; private set; }

@@ -11,6 +11,9 @@ namespace Java.Util.Functions { }
 namespace Java.Util.Logging { }
 namespace Org.Xml.Sax { }
 namespace Android.Gms.Common.Api { }
+namespace Android.App.Job { }
+namespace Android.Net.Http { }
+namespace Android.Webkit { }
 
 namespace Java.Util.Concurrent
 {
@@ -89,9 +92,32 @@ namespace Firebase
 namespace Android.Net
 {
 	[Register ("android/net/Uri")]
-	public abstract class Uri : Java.Lang.Object
+	public abstract class Uri : Java.Lang.Object, Android.OS.IParcelable
 	{
+		public int DescribeContents () => 0;
+		public void WriteToParcel (Android.OS.Parcel dest, Android.OS.ParcelableWriteFlags flags) { }
 		protected Uri (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		Uri (string text) { this.text = text; }
+		readonly string text;
+		public override string ToString () => text;
+		public string Scheme => text?.Split (':') [0];
+		public string Path => text == null ? null : new System.Uri (text).AbsolutePath;
+		public static Uri Parse (string uriString) => new Parsed (uriString);
+
+		sealed class Parsed : Uri { public Parsed (string text) : base (text) { } }
+
+		public sealed class Builder : Java.Lang.Object
+		{
+			string scheme, path = string.Empty, query = string.Empty;
+			public Builder Scheme (string scheme) { this.scheme = scheme; return this; }
+			public Builder Path (string path) { this.path = path; return this; }
+			public Builder AppendQueryParameter (string key, string value)
+			{
+				query += (query.Length == 0 ? "?" : "&") + System.Uri.EscapeDataString (key) + "=" + System.Uri.EscapeDataString (value);
+				return this;
+			}
+			public Uri Build () => Parse (scheme + ":" + path + query);
+		}
 	}
 }
 

@@ -55,7 +55,13 @@ namespace Bumptech.Glide.Module
 
 namespace Bumptech.Glide.Load
 {
-	public enum DataSource { Local, Remote, DataDiskCache, ResourceDiskCache, MemoryCache }
+	public sealed class DataSource : Java.Lang.Object
+	{
+		public string Name { get; }
+		DataSource (string name) { Name = name; }
+		public static DataSource Local { get; } = new DataSource ("LOCAL");
+		public static DataSource Remote { get; } = new DataSource ("REMOTE");
+	}
 	public enum Priority { Immediate, High, Normal, Low }
 	public class Options : Java.Lang.Object { }
 	public interface IKey { }
