@@ -261,12 +261,12 @@ namespace Xamarin.Essentials
 {
 	public static class Platform
 	{
-		public static void Init (Android.App.Activity activity, Android.OS.Bundle bundle) { }
+		public static void Init (global::Android.App.Activity activity, global::Android.OS.Bundle bundle) { }
 	}
 
 	public static class AppInfo
 	{
-		public static string PackageName => Android.App.Application.Context.PackageName;
+		public static string PackageName => global::Android.App.Application.Context.PackageName;
 	}
 
 	public static class Battery

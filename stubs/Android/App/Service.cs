@@ -21,7 +21,7 @@ namespace Android.App
 	public enum StartCommandFlags { None = 0 }
 	public enum StartCommandResult { NotSticky = 2, Sticky = 1, RedeliverIntent = 3 }
 
-	public abstract class Service : ContextWrapper
+	public abstract partial class Service : ContextWrapper
 	{
 		static readonly Dictionary<Type, Service> running = new Dictionary<Type, Service> ();
 

@@ -31,6 +31,7 @@ namespace Android.Content
 		static readonly Dictionary<string, object> services = new Dictionary<string, object> {
 			[LocationService] = new Android.Locations.LocationManager (),
 			[VibratorService] = new Android.OS.Vibrator (),
+			[NotificationService] = new Android.App.NotificationManager (),
 			[VibratorManagerService] = new Android.OS.VibratorManager (),
 		};
 
