@@ -147,6 +147,7 @@ namespace Android.App
 		protected virtual void OnPause () { }
 		protected virtual void OnDestroy () { }
 		protected virtual void OnSaveInstanceState (Bundle outState) { }
+		protected virtual void OnRestoreInstanceState (Bundle savedInstanceState) { }
 		protected virtual void OnNewIntent (Intent intent) { }
 		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
 		internal void DeliverResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);

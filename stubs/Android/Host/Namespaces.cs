@@ -12,6 +12,16 @@ namespace Java.Util.Logging { }
 namespace Org.Xml.Sax { }
 namespace Android.Gms.Common.Api { }
 namespace Android.App.Job { }
+
+namespace Java.Interop
+{
+	[AttributeUsage (AttributeTargets.Method)]
+	public sealed class ExportFieldAttribute : Attribute
+	{
+		public ExportFieldAttribute (string name) { Name = name; }
+		public string Name { get; }
+	}
+}
 namespace Android.Net.Http { }
 namespace Android.Webkit { }
 
@@ -58,6 +68,9 @@ namespace Android.OS
 	public sealed class Parcel : Java.Lang.Object
 	{
 		public readonly List<object> Values = new List<object> ();
+		internal int Position;
+		public void WriteString (string value) => Values.Add (value);
+		public string ReadString () => (string) Values [Position++];
 	}
 }
 

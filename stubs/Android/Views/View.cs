@@ -33,12 +33,51 @@ namespace Android.Views
 			return true;
 		}
 
+		public int Width { get; private set; }
+		public int Height { get; private set; }
+		/// The host lays the view out at a size.
+		public void Layout (int l, int t, int r, int b)
+		{
+			int oldw = Width, oldh = Height;
+			Width = r - l; Height = b - t;
+			if (Width != oldw || Height != oldh)
+				OnSizeChanged (Width, Height, oldw, oldh);
+		}
+		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh) { }
+		protected virtual void OnDraw (Android.Graphics.Canvas canvas) { }
+		public void Invalidate () { }
+		public virtual bool OnTouchEvent (MotionEvent e) => false;
+		public bool DispatchTouchEvent (MotionEvent e) => Enabled && OnTouchEvent (e);
+		public ViewPropertyAnimator Animate () => new ViewPropertyAnimator (this);
+		protected virtual Android.OS.IParcelable OnSaveInstanceState () => BaseSavedState.EmptyState;
+		protected virtual void OnRestoreInstanceState (Android.OS.IParcelable state) { }
+
+		public class BaseSavedState : Java.Lang.Object, Android.OS.IParcelable
+		{
+			internal static readonly BaseSavedState EmptyState = new BaseSavedState ((Android.OS.IParcelable) null);
+			public BaseSavedState (Android.OS.IParcelable superState) { SuperState = superState; }
+			public BaseSavedState (Android.OS.Parcel source) { SuperState = source.Values.Count > 0 ? source.Values [0] as Android.OS.IParcelable : null; source.Position = 1; }
+			public Android.OS.IParcelable SuperState { get; }
+			public int DescribeContents () => 0;
+			public virtual void WriteToParcel (Android.OS.Parcel dest, Android.OS.ParcelableWriteFlags flags) => dest.Values.Add (SuperState);
+		}
+
 		protected virtual void DispatchSaveInstanceState (Android.Util.SparseArray container) { }
 		protected virtual void DispatchRestoreInstanceState (Android.Util.SparseArray container) { }
 
 		public virtual T FindViewById<T> (int id) where T : View => Find (id) as T;
 		public View FindViewById (int id) => Find (id);
 		internal virtual View Find (int id) => Id == id ? this : null;
+	}
+
+	public class ViewPropertyAnimator : Java.Lang.Object
+	{
+		readonly View view;
+		float? rotation;
+		internal ViewPropertyAnimator (View view) { this.view = view; }
+		public ViewPropertyAnimator Rotation (float value) { rotation = value; return this; }
+		public ViewPropertyAnimator SetDuration (long duration) => this;
+		public void Start () { if (rotation.HasValue) view.Rotation = rotation.Value; }
 	}
 
 	[Register ("android/view/ViewGroup")]
