@@ -17,8 +17,9 @@ namespace AndroidX.Fragment.App
 	{
 		internal readonly List<Fragment> Fragments = new List<Fragment> ();
 		public FragmentManager SupportFragmentManager => new FragmentManager (this, ContentView);
-		protected override void OnResume () { base.OnResume (); foreach (var f in Fragments.ToArray ()) f.OnResume (); }
-		protected override void OnPause () { foreach (var f in Fragments.ToArray ()) f.OnPause (); base.OnPause (); }
+		internal bool Resumed { get; private set; }
+		protected override void OnResume () { base.OnResume (); Resumed = true; foreach (var f in Fragments.ToArray ()) f.OnResume (); }
+		protected override void OnPause () { Resumed = false; foreach (var f in Fragments.ToArray ()) f.OnPause (); base.OnPause (); }
 		protected override void OnDestroy () { foreach (var f in Fragments.ToArray ()) f.OnDestroy (); Fragments.Clear (); base.OnDestroy (); }
 	}
 
@@ -30,7 +31,7 @@ namespace AndroidX.Fragment.App
 		public FragmentManager ChildFragmentManager => new FragmentManager (Activity, View);
 		public void StartActivity (Intent intent) => Activity.StartActivity (intent);
 
-		/// Runs the fragment's creation in the order the system does, then resumes it when its activity is resumed.
+		/// Runs the fragment's creation in the order the system does, and resumes it at once when its activity already is.
 		internal View Attach (FragmentActivity activity, ViewGroup container)
 		{
 			Activity = activity;
@@ -39,7 +40,7 @@ namespace AndroidX.Fragment.App
 			View = OnCreateView (Android.Views.LayoutInflater.From (activity), container, null);
 			if (View != null)
 				OnViewCreated (View, null);
-			if (Android.App.Activity.Current == activity)
+			if (activity.Resumed)
 				OnResume ();
 			return View;
 		}
@@ -70,7 +71,7 @@ namespace AndroidX.Fragment.App
 
 	public class FragmentManager : Java.Lang.Object
 	{
-		readonly FragmentActivity activity;
+		internal readonly FragmentActivity activity;
 		readonly View root;
 		internal FragmentManager (FragmentActivity activity, View root) { this.activity = activity; this.root = root; }
 
@@ -95,7 +96,7 @@ namespace AndroidX.ViewPager2.Adapter
 {
 	public abstract class FragmentStateAdapter : Java.Lang.Object
 	{
-		protected FragmentStateAdapter (AndroidX.Fragment.App.FragmentManager fragmentManager, AndroidX.Lifecycle.Lifecycle lifecycle) { }
+		protected FragmentStateAdapter (AndroidX.Fragment.App.FragmentManager fragmentManager, AndroidX.Lifecycle.Lifecycle lifecycle) { Activity = fragmentManager.activity; }
 		protected FragmentStateAdapter (AndroidX.Fragment.App.Fragment fragment) { Activity = fragment.Activity; }
 		protected FragmentStateAdapter (AndroidX.Fragment.App.FragmentActivity fragmentActivity) { Activity = fragmentActivity; }
 		internal AndroidX.Fragment.App.FragmentActivity Activity { get; }
