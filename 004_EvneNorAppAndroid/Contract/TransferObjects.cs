@@ -47,6 +47,7 @@ namespace EvneNor.Mobile.Contract.TransferObjects
         public double? Latitude { get; set; }
         public double? Longitude { get; set; }
         public double? DistanciaParadaAnterior { get; set; }
+        public int Posicao { get; set; }
     }
 
     public class OrdemServico : MobileEntity

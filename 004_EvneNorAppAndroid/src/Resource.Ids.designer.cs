@@ -151,6 +151,7 @@ namespace EvneNor.AppAndroid
 			public const int update = 2131230812;
 			public const int viewPager = 2131230813;
 			public const int voltarButton = 2131230814;
+			public const int webView = 2131230815;
 		}
 		public partial class Layout
 		{
@@ -185,6 +186,7 @@ namespace EvneNor.AppAndroid
 			public const int pack_activity = 2131427349;
 			public const int paradaHeaderViewHolder = 2131427350;
 			public const int paradaPage = 2131427351;
+			public const int activity_web_view = 2131427352;
 		}
 		public partial class Menu
 		{

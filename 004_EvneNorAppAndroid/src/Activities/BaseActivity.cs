@@ -53,6 +53,12 @@ namespace EvneNor.AppAndroid.Activities
                 ActivityHelper.RestoreState(this, savedInstanceState);
         }
 
+        public override void SetContentView(int layoutResID)
+        {
+            base.SetContentView(layoutResID);
+            ActivityHelper.FindViews(this, FindViewById);
+        }
+
         protected override void OnSaveInstanceState(Bundle outState)
         {
             base.OnSaveInstanceState(outState);

@@ -106,7 +106,7 @@ namespace EvneNor.AppAndroid.Activities
             var progressDialog = ProgressHelper.Show(this, "Sincronizando", "Sincronizando dados...");
             try
             {
-                await DataContext.Current.Sincronizar(silencioso: true);
+                await DataContext.Current.Sincronizar(true);
                 // The dialog is dismissed on both paths, so a failed sync never leaves it on
                 // screen.
                 progressDialog.Dismiss();

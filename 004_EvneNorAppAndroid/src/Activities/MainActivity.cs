@@ -287,7 +287,7 @@ namespace EvneNor.AppAndroid.Activities
             try
             {
                 // forceVerion is passed as true on every manual or intent-triggered sync.
-                await DataContext.Current.Sincronizar(forceVerion: true);
+                await DataContext.Current.Sincronizar(true);
 
                 Toast.MakeText(this, "Sincronizado com sucesso", ToastLength.Long).Show();
                 progressDialog.Dismiss();

@@ -95,10 +95,9 @@ public class OrdemServicoActivity : BaseActivity
             .SetPositiveButton("Sim", (o, e) =>
             {
                 var (_, os) = GetPackEOrdemServico();
-                // Each refusal is written with notifyChange off, then one NotifyChanges follows,
-                // so observers redraw once rather than once per stage.
+                // One NotifyChanges follows the refusals, so observers redraw once.
                 foreach (var etapa in os.Etapas.Where(e => e.AceitePendente()))
-                    DataContext.Current.SetValue(etapa, et => et.RecusadaPeloBiker, true, notifyChange: false);
+                    DataContext.Current.SetValue(etapa, et => et.RecusadaPeloBiker, true, local: false);
 
                 DataContext.Current.NotifyChanges();
                 // The screen closes before pending work is processed, so the courier is not held
@@ -206,7 +205,7 @@ public class OrdemServicoActivity : BaseActivity
         {
             // Manual sync bypasses the cooldown; the dialog is dismissed on both paths and the
             // error message is shown as is.
-            await DataContext.Current.Sincronizar(ignorarCooldown: true);
+            await DataContext.Current.Sincronizar(true);
             progressDialog.Dismiss();
         }
         catch (Exception ex)

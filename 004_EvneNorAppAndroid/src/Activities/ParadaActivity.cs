@@ -97,7 +97,7 @@ namespace EvneNor.AppAndroid.Activities
 
             try
             {
-                await DataContext.Current.Sincronizar(manual: true);
+                await DataContext.Current.Sincronizar(true);
 
                 // Dismissed in both paths so the dialog never stays open after success or failure.
                 progressDialog.Dismiss();

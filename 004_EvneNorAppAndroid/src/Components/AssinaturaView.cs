@@ -10,6 +10,7 @@ using Java.Lang;
 using static Android.Graphics.Paint;
 using Debug = System.Diagnostics.Debug;
 using Math = System.Math;
+using Object = Java.Lang.Object;
 
 namespace EvneNor.AppAndroid.Components
 {

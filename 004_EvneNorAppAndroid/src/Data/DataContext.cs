@@ -87,7 +87,7 @@ namespace EvneNor.AppAndroid.Data
 
         public IList<OrdemServico> OrdensServico => _ordensServico;
 
-        public IList<(Pack pack, OrdemServico ordemServico)> ObterTodasOrdensServico()
+        public IList<(Pack Pack, OrdemServico OrdemServico)> ObterTodasOrdensServico()
         {
             // Service orders inside packs come first, then standalone orders paired with a null
             // pack.
@@ -259,7 +259,7 @@ namespace EvneNor.AppAndroid.Data
             _dataHoraUltimaSincronia = sharedPreferences.GetDateTime("dataHoraUltimaSincronia");
         }
 
-        public void SetValue<T, P>(T obj, Expression<Func<T, P>> property, P value, bool local)
+        public void SetValue<T, P>(T obj, Expression<Func<T, P>> property, P value, bool local = false)
             where T : MobileEntity
         {
             // Comparison uses the effective value, pending change included, so setting the value
@@ -502,7 +502,7 @@ namespace EvneNor.AppAndroid.Data
 
         private readonly SemaphoreSlim _sincronizarSemaphore = new SemaphoreSlim(1, 1);
 
-        public Task Sincronizar(bool completa, int delayMs = 0, string codigoBarrasAdicionar = null)
+        public Task Sincronizar(bool completa = true, int delayMs = 0, string codigoBarrasAdicionar = null)
         {
             // Calls made before the delayed worker runs share one pending task, so a burst of
             // calls ends in a single server round trip and every caller awaits the same result.

@@ -228,7 +228,7 @@ namespace EvneNor.AppAndroid.Data
         /// title, then, only when the state is in situacoesExpandidas, its steps sorted by
         /// distance. Nulls sort first under the default comparer.
         /// </summary>
-        public static IEnumerable<RecyclerItem> ToGroupedEtapaRecyclerItems(this IEnumerable<(Pack pack, OrdemServico OrdemServico, Etapa Etapa)> itens, string prefixo, HashSet<SituacaoEtapa> situacoesCongeladas, HashSet<SituacaoEtapa> situacoesExpandidas, Action atualizar, bool mostrarOS)
+        public static IEnumerable<RecyclerItem> ToGroupedEtapaRecyclerItems(this IEnumerable<(Pack pack, OrdemServico OrdemServico, Etapa Etapa)> itens, string prefixo, HashSet<SituacaoEtapa> situacoesCongeladas, HashSet<SituacaoEtapa> situacoesExpandidas, Action atualizar, bool mostrarOS = false)
         {
             return itens.GroupBy(x => x.Etapa.ObterSituacao())
                 .OrderBy(g => g.Key.ObterOrdemExibicao())

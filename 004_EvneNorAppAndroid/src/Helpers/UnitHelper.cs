@@ -14,7 +14,7 @@ public static class UnitHelper
         return TypedValue.ApplyDimension(ComplexUnitType.Dip, dpValue, Application.Context.Resources.DisplayMetrics);
     }
 
-    public static int DpToPixelInt(float dpValue)
+    public static int DpToPixelInt(this float dpValue)
     {
         return (int)Math.Round(DpToPixel(dpValue));
     }

@@ -111,7 +111,7 @@ public class FotoGridViewHolder : RecyclerView<FotoRegistroOcorrencia, FotoGridV
             .SetOnlyRetrieveFromCache(!Data.EnvioPendente && onlyLocal)
             .CenterCrop()
             .Listener(new GlideRequestListener(
-                onResourceReady: (resource, model, target, dataSource, isFirstResource) =>
+                onReady: (resource, model, target, dataSource, isFirstResource) =>
                 {
                     _loading.Visibility = ViewStates.Gone;
                     return false;

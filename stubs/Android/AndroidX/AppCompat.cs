@@ -13,7 +13,7 @@ namespace Android.Views
 {
 	[Flags]
 	public enum WindowManagerFlags { Fullscreen = 0x400, KeepScreenOn = 0x80, ShowWhenLocked = 0x80000, TurnScreenOn = 0x200000, DismissKeyguard = 0x400000, DrawsSystemBarBackgrounds = unchecked ((int) 0x80000000), TranslucentStatus = 0x4000000 }
-	public enum WindowFeatures { NoTitle = 1 }
+	public enum WindowFeatures { NoTitle = 1, ActionBar = 8 }
 
 	public class Window : Java.Lang.Object
 	{
@@ -37,6 +37,7 @@ namespace Android.Views
 		int Size ();
 		IMenuItem GetItem (int index);
 		IMenuItem FindItem (int id);
+		IMenuItem Add (string title);
 	}
 
 	public class Menu : Java.Lang.Object, IMenu
@@ -45,6 +46,7 @@ namespace Android.Views
 		public int Size () => items.Count;
 		public IMenuItem GetItem (int index) => items [index];
 		public IMenuItem FindItem (int id) => items.FirstOrDefault (i => i.ItemId == id);
+		public IMenuItem Add (string title) { var item = new MenuItem { TitleFormatted = title }; items.Add (item); return item; }
 	}
 
 	public class MenuItem : Java.Lang.Object, IMenuItem
@@ -126,6 +128,8 @@ namespace AndroidX.AppCompat.App
 	{
 		public AppCompatActivity () { }
 		protected AppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public AndroidX.AppCompat.Widget.Toolbar SupportActionBar { get; private set; }
+		public void SetSupportActionBar (AndroidX.AppCompat.Widget.Toolbar toolbar) { SupportActionBar = toolbar; }
 	}
 }
 
@@ -144,6 +148,11 @@ namespace AndroidX.AppCompat.Widget
 	public class AppCompatButton : Android.Widget.Button
 	{
 		public AppCompatButton (Context context) : base (context) { }
+	}
+
+	public class Toolbar : Android.Widget.FrameLayout
+	{
+		public Toolbar (Context context) : base (context) { }
 	}
 
 	public class AppCompatDrawableManager : Java.Lang.Object
@@ -238,6 +247,14 @@ namespace Android.Text
 		{
 			Android.Graphics.Drawables.Drawable GetDrawable (string source);
 		}
+	}
+}
+
+namespace Google.Android.Material.Button
+{
+	public class MaterialButton : AndroidX.AppCompat.Widget.AppCompatButton
+	{
+		public MaterialButton (Context context) : base (context) { }
 	}
 }
 

@@ -14,8 +14,10 @@ namespace Android.Graphics
 		readonly int argb;
 		public Color (int argb) { this.argb = argb; }
 		public int ToArgb () => argb;
-		public static explicit operator int (Color c) => c.argb;
+		public static implicit operator int (Color c) => c.argb;
 		public static Color Green => new Color (unchecked ((int) 0xFF00FF00));
+		public static Color Black => new Color (unchecked ((int) 0xFF000000));
+		public static Color White => new Color (unchecked ((int) 0xFFFFFFFF));
 		public static Color ParseColor (string text)
 		{
 			var hex = text.TrimStart ('#');
@@ -43,6 +45,16 @@ namespace Android.App
 		public string Theme { get; set; }
 		public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
 		public Android.Views.SoftInput WindowSoftInputMode { get; set; }
+	}
+
+	public class TaskStackBuilder : Java.Lang.Object
+	{
+		readonly Context context;
+		readonly List<Intent> intents = new List<Intent> ();
+		TaskStackBuilder (Context context) { this.context = context; }
+		public static TaskStackBuilder Create (Context context) => new TaskStackBuilder (context);
+		public TaskStackBuilder AddNextIntent (Intent intent) { intents.Add (intent); return this; }
+		public void StartActivities () { foreach (var i in intents) context.StartActivity (i); }
 	}
 
 	[Register ("android/app/Application")]
@@ -130,7 +142,6 @@ namespace Android.App
 		public Android.Views.View ContentView { get; private set; }
 		public Android.Views.Window Window { get; } = new Android.Views.Window ();
 		public Android.Views.MenuInflater MenuInflater => new Android.Views.MenuInflater (this);
-		public Android.Content.PM.PackageManager PackageManager => new Android.Content.PM.PackageManager ();
 		public virtual void SetContentView (int layoutResID) => ContentView = Android.Views.LayoutInflater.From (this).Inflate (layoutResID, null, false);
 		public T FindViewById<T> (int id) where T : Android.Views.View => ContentView?.FindViewById<T> (id);
 		public Android.Views.View FindViewById (int id) => ContentView?.FindViewById (id);

@@ -26,13 +26,14 @@ namespace Android.Content
 		protected Context () { }
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public static string DataFolder => Environment.GetEnvironmentVariable ("EVNENOR_DATA") ?? "data";
+		public static string DataFolder => System.Environment.GetEnvironmentVariable ("EVNENOR_DATA") ?? "data";
 		static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences> ();
 		static readonly Dictionary<string, object> services = new Dictionary<string, object> {
 			[LocationService] = new Android.Locations.LocationManager (),
 			[VibratorService] = new Android.OS.Vibrator (),
 			[NotificationService] = new Android.App.NotificationManager (),
 			[VibratorManagerService] = new Android.OS.VibratorManager (),
+			[ConnectivityService] = new Android.Net.ConnectivityManager (),
 		};
 
 		public virtual string PackageName => "br.com.evnenor.biker.debug";
@@ -72,6 +73,7 @@ namespace Android.Content
 				return services.TryGetValue (name, out var s) ? s as Java.Lang.Object : null;
 		}
 
+		public Android.Content.PM.PackageManager PackageManager => new Android.Content.PM.PackageManager ();
 		public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.System;
 		public string GetString (int resId) => Resources.GetString (resId);
 
@@ -189,6 +191,13 @@ namespace Android.Content
 		public Intent PutExtra (string name, bool value) { Bundle.Put (name, value); return this; }
 		public Intent PutExtra (string name, IParcelable value) { Bundle.PutParcelable (name, value); return this; }
 
+		public Intent PutExtras (Intent src)
+		{
+			foreach (var key in src.Extras?.KeySet () ?? new string [0])
+				Bundle.Put (key, src.Extras.Get (key));
+			return this;
+		}
+
 		public bool HasExtra (string name) => Extras?.ContainsKey (name) == true;
 		public string GetStringExtra (string name) => Extras?.GetString (name);
 		public int GetIntExtra (string name, int defaultValue) => Extras?.ContainsKey (name) == true ? Extras.GetInt (name) : defaultValue;
@@ -257,6 +266,11 @@ namespace Android.OS
 
 	public static class Build
 	{
-		public static string Fingerprint => "evnenor/host/stand-in:" + Environment.OSVersion.VersionString;
+		public static string Fingerprint => "evnenor/host/stand-in:" + System.Environment.OSVersion.VersionString;
+	}
+
+	public static class Environment
+	{
+		public const string DirectoryPictures = "Pictures";
 	}
 }

@@ -9,6 +9,20 @@ using System.Xml.Linq;
 
 namespace Android.Util
 {
+	public static class Log
+	{
+		public static int Error (string tag, string format, params object [] args) => Write ("E", tag, string.Format (format, args));
+		public static int Error (string tag, Java.Lang.Throwable tr, string msg) => Write ("E", tag, msg + ": " + tr?.Message);
+		static int Write (string level, string tag, string msg) { Console.Error.WriteLine ($"{level}/{tag}: {msg}"); return 0; }
+	}
+
+	public enum ComplexUnitType { Px = 0, Dip = 1 }
+
+	public static class TypedValue
+	{
+		public static float ApplyDimension (ComplexUnitType unit, float value, DisplayMetrics metrics) => unit == ComplexUnitType.Dip ? value * metrics.Density : value;
+	}
+
 	public class DisplayMetrics : Java.Lang.Object
 	{
 		public float Density { get; set; } = 1;

@@ -94,6 +94,7 @@ namespace AndroidX.ExifInterface.Media
 		public const string TagOrientation = "Orientation";
 		readonly string path;
 		public ExifInterface (string filename) { path = filename; }
+		public ExifInterface (Java.IO.File file) : this (file.Path) { }
 
 		public int GetAttributeInt (string tag, int defaultValue)
 		{

@@ -51,3 +51,32 @@ namespace Android.Locations
 		}
 	}
 }
+
+namespace Android.Net
+{
+	public enum ConnectivityType { Mobile = 0, Wifi = 1 }
+	public enum TransportType { Cellular = 0, Wifi = 1 }
+
+	public class Network : Java.Lang.Object { }
+
+	public class NetworkInfo : Java.Lang.Object
+	{
+		public bool IsConnected { get; set; }
+		public ConnectivityType Type { get; set; }
+	}
+
+	public class NetworkCapabilities : Java.Lang.Object
+	{
+		internal TransportType Transport;
+		public bool HasTransport (TransportType transport) => transport == Transport;
+	}
+
+	/// The device is on Wi-Fi until the start's command switches it to the mobile network.
+	public class ConnectivityManager : Java.Lang.Object
+	{
+		public static bool Wifi { get; set; } = true;
+		public Network ActiveNetwork => new Network ();
+		public NetworkCapabilities GetNetworkCapabilities (Network network) => new NetworkCapabilities { Transport = Wifi ? TransportType.Wifi : TransportType.Cellular };
+		public NetworkInfo ActiveNetworkInfo => new NetworkInfo { IsConnected = true, Type = Wifi ? ConnectivityType.Wifi : ConnectivityType.Mobile };
+	}
+}

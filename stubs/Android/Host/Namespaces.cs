@@ -11,7 +11,6 @@ namespace Java.Util.Functions { }
 namespace Java.Util.Logging { }
 namespace Org.Xml.Sax { }
 namespace Android.Gms.Common.Api { }
-namespace Android.App.Job { }
 
 namespace Java.Interop
 {
@@ -22,8 +21,6 @@ namespace Java.Interop
 		public string Name { get; }
 	}
 }
-namespace Android.Net.Http { }
-namespace Android.Webkit { }
 
 namespace Java.Util.Concurrent
 {
@@ -198,6 +195,14 @@ namespace Java.IO
 		public File (string path) { Path = path; }
 		public File (File parent, string child) { Path = System.IO.Path.Combine (parent.Path, child); }
 		public string AbsolutePath => System.IO.Path.GetFullPath (Path);
+		public string CanonicalPath => AbsolutePath;
+		public bool CreateNewFile ()
+		{
+			if (Exists ())
+				return false;
+			System.IO.File.Create (Path).Dispose ();
+			return true;
+		}
 		public string Name => System.IO.Path.GetFileName (Path);
 		public bool Exists () => System.IO.File.Exists (Path) || System.IO.Directory.Exists (Path);
 		public bool Mkdirs () { System.IO.Directory.CreateDirectory (Path); return true; }
@@ -229,6 +234,27 @@ namespace Java.Util.Functions
 namespace Java.Util.Logging
 {
 	public interface IFilter : IJavaObject { }
+}
+
+namespace Android.App.Job
+{
+	public interface IJobScheduler : IJavaObject { }
+}
+
+namespace Android.Net.Http
+{
+	public interface ISslError : IJavaObject { }
+}
+
+namespace Android.Webkit
+{
+	/// The page a WebView is asked to load is kept, not rendered.
+	public class WebView : Android.Views.ViewGroup
+	{
+		public WebView (Android.Content.Context context) : base (context) { }
+		public string Url { get; private set; }
+		public void LoadUrl (string url) { Url = url; }
+	}
 }
 
 namespace Org.Xml.Sax

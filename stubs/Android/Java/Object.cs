@@ -94,6 +94,7 @@ namespace Java.Lang
 	{
 		public string Name { get; }
 		public Class (string name) { Name = name?.Replace ('/', '.'); }
+		public static Class FromType (Type type) => new Class (Object.JniName (type));
 		public string SimpleName => Name?.Substring (Name.LastIndexOf ('.') + 1);
 		public string CanonicalName => Name;
 		public override string ToString () => "class " + Name;

@@ -117,6 +117,13 @@ namespace Android.Graphics
 		public int Width { get; }
 		public int Height { get; }
 		public void DrawPath (Path path, Paint paint) => c.DrawPath (path.P, paint.P);
+		internal void DrawBitmap (SKBitmap image, Rect bounds, int? tint)
+		{
+			using var paint = new SKPaint ();
+			if (tint.HasValue)
+				paint.ColorFilter = SKColorFilter.CreateBlendMode ((SKColor) (uint) tint.Value, SKBlendMode.SrcIn);
+			c.DrawBitmap (image, new SKRect (bounds.Left, bounds.Top, bounds.Right, bounds.Bottom), paint);
+		}
 		public void DrawCircle (float cx, float cy, float radius, Paint paint) => c.DrawCircle (cx, cy, radius, paint.P);
 		public void DrawText (string text, float x, float y, Paint paint)
 		{

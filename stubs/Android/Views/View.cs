@@ -5,6 +5,7 @@ using Android.Runtime;
 
 namespace Android.Views
 {
+	public enum FeedbackConstants { LongPress = 0 }
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
 	[Register ("android/view/View")]
@@ -33,6 +34,8 @@ namespace Android.Views
 			return true;
 		}
 
+		public bool PerformHapticFeedback (FeedbackConstants feedback) => true;
+		public bool CallOnClick () => PerformClick ();
 		public int Width { get; private set; }
 		public int Height { get; private set; }
 		/// The host lays the view out at a size.

@@ -98,6 +98,34 @@ namespace Android.Widget
 		public void Show () => Console.WriteLine ("[toast] " + text);
 	}
 
+	/// A shown popup stays the current one until the user picks one of its items.
+	public class PopupMenu : Java.Lang.Object
+	{
+		readonly Context context;
+		public static PopupMenu Shown { get; private set; }
+		public PopupMenu (Context context, View anchor) { this.context = context; }
+		public PopupMenu (Context context, View anchor, GravityFlags gravity) : this (context, anchor) { }
+		public IMenu Menu { get; } = new Menu ();
+		public MenuInflater MenuInflater => new MenuInflater (context);
+		public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+		public void Show () { Shown = this; }
+
+		public bool Pick (IMenuItem item)
+		{
+			Shown = null;
+			var args = new MenuItemClickEventArgs (item);
+			MenuItemClick?.Invoke (this, args);
+			return args.Handled;
+		}
+
+		public class MenuItemClickEventArgs : EventArgs
+		{
+			public MenuItemClickEventArgs (IMenuItem item) { Item = item; }
+			public IMenuItem Item { get; }
+			public bool Handled { get; set; } = true;
+		}
+	}
+
 	[Register ("android/widget/TextView")]
 	public class TextView : View
 	{
@@ -156,6 +184,8 @@ namespace Android.Widget
 		public ImageButton (Context context, Android.Util.IAttributeSet attrs) : base (context) { }
 	}
 
+	public enum Orientation { Horizontal = 0, Vertical = 1 }
+
 	[Register ("android/widget/LinearLayout")]
 	public class LinearLayout : ViewGroup
 	{
@@ -194,6 +224,21 @@ namespace Android.Graphics.Drawables
 		public int IntrinsicWidth { get; set; } = 24;
 		public int IntrinsicHeight { get; set; } = 24;
 		public virtual Drawable Mutate () => this;
-		public void SetBounds (int left, int top, int right, int bottom) { }
+		Android.Graphics.Rect bounds = new Android.Graphics.Rect ();
+		int? tint;
+		public void SetBounds (int left, int top, int right, int bottom) { bounds = new Android.Graphics.Rect { Left = left, Top = top, Right = right, Bottom = bottom }; }
+		public void SetTint (int color) { tint = color; }
+		/// The image bytes are drawn over the bounds, tinted where a tint is set.
+		public void Draw (Android.Graphics.Canvas canvas)
+		{
+			using var image = Bytes == null ? null : SkiaSharp.SKBitmap.Decode (Bytes);
+			if (image != null)
+				canvas.DrawBitmap (image, bounds, tint);
+		}
+	}
+
+	public class BitmapDrawable : Drawable
+	{
+		public Android.Graphics.Bitmap Bitmap { get; set; }
 	}
 }
