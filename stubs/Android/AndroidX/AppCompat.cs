@@ -150,6 +150,7 @@ namespace AndroidX.AppCompat.Widget
 		public AppCompatButton (Context context) : base (context) { }
 	}
 
+	[Register ("androidx/appcompat/widget/Toolbar")]
 	public class Toolbar : Android.Widget.FrameLayout
 	{
 		public Toolbar (Context context) : base (context) { }

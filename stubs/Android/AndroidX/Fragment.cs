@@ -107,6 +107,7 @@ namespace AndroidX.ViewPager2.Adapter
 
 namespace AndroidX.ViewPager2.Widget
 {
+	[Android.Runtime.Register ("androidx/viewpager2/widget/ViewPager2")]
 	public class ViewPager2 : global::Android.Widget.FrameLayout
 	{
 		public ViewPager2 (Context context) : base (context) { }
@@ -139,6 +140,7 @@ namespace AndroidX.ViewPager2.Widget
 
 namespace Google.Android.Material.Tabs
 {
+	[global::Android.Runtime.Register ("com/google/android/material/tabs/TabLayout")]
 	public class TabLayout : global::Android.Widget.LinearLayout
 	{
 		public TabLayout (Context context) : base (context) { }

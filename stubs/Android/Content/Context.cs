@@ -244,11 +244,19 @@ namespace Android.OS
 
 		internal void Post (Action action) => queue.Add (action);
 
-		/// Runs posted work until the queue stays empty for the given time.
+		/// Runs posted work until the queue stays empty for the given time; awaits on this thread resume here.
 		public void RunPending (TimeSpan idle)
 		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext (new MainContext (this));
 			while (queue.TryTake (out var action, idle))
 				action ();
+		}
+
+		sealed class MainContext : System.Threading.SynchronizationContext
+		{
+			readonly Looper looper;
+			public MainContext (Looper looper) { this.looper = looper; }
+			public override void Post (System.Threading.SendOrPostCallback d, object state) => looper.Post (() => d (state));
 		}
 	}
 

@@ -178,6 +178,7 @@ namespace AndroidX.Camera.Lifecycle
 
 namespace AndroidX.Camera.View
 {
+	[Android.Runtime.Register ("androidx/camera/view/PreviewView")]
 	public class PreviewView : Android.Widget.FrameLayout, AndroidX.Camera.Core.Preview.ISurfaceProvider
 	{
 		public PreviewView (Context context) : base (context) { }

@@ -71,6 +71,7 @@ namespace Android.Views
 		{
 			var simple = name.Contains ('.') ? null : name switch {
 				"View" => typeof (View),
+				"WebView" => typeof (Android.Webkit.WebView),
 				"fragment" => typeof (AndroidX.Fragment.App.FragmentContainerView),
 				"ScrollView" or "RelativeLayout" or "FrameLayout" => typeof (Android.Widget.FrameLayout),
 				_ => Type.GetType ("Android.Widget." + name),
