@@ -22,12 +22,19 @@ namespace EvneNor.Launcher
 		public static TimeSpan Idle = TimeSpan.FromMilliseconds (800);
 		static Menu optionsMenu;
 
+		/// Starts the application once per process, then (again) its launcher activity on an empty back stack.
 		public static void Start ()
 		{
+			foreach (var a in Activity.Stack.Reverse ())
+				a.Finish ();
+			foreach (var d in AlertDialog.Showing)
+				d.Dismiss ();
 			var manifest = XDocument.Load (Path.Combine (Android.Content.Res.Resources.Folder, "..", "AndroidManifest.xml")).Root;
 			var application = manifest.Element ("application");
-			var app = (Application) Activator.CreateInstance (TypeOf ((string) application.Attribute (android + "name")), IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
-			app.OnCreate ();
+			var app = Application.Context;
+			if (app == null)
+				((Application) Activator.CreateInstance (TypeOf ((string) application.Attribute (android + "name")), IntPtr.Zero, JniHandleOwnership.DoNotTransfer)).OnCreate ();
+			app = Application.Context;
 			var launcher = application.Elements ("activity").First (a => a.Descendants ("category").Any (c => (string) c.Attribute (android + "name") == "android.intent.category.LAUNCHER"));
 			app.StartActivity (new Intent (app, TypeOf ((string) launcher.Attribute (android + "name"))).AddFlags (ActivityFlags.NewTask));
 			Looper.MainLooper.RunPending (Idle);
