@@ -19,7 +19,7 @@ namespace EvneNor.Launcher
 	public static class Device
 	{
 		static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
-		public static TimeSpan Idle = TimeSpan.FromMilliseconds (800);
+		public static TimeSpan Idle = TimeSpan.FromMilliseconds (500);
 		static Menu optionsMenu;
 
 		/// Starts the application once per process, then (again) its launcher activity on an empty back stack.
