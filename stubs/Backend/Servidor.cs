@@ -112,6 +112,7 @@ namespace EvneNor.Backend
 					return Erro ($"Código de barras {req.CodigoBarrasAdicionar} não encontrado");
 				loja.OrdensServicoLivres.Remove (livre);
 				f.OrdensServico.Add (livre);
+				req.IncluirOrdensServico = true;
 			}
 			loja.Salvar ();
 

@@ -20,11 +20,13 @@ namespace EvneNor.Tests
 		/// A backend stand-in with a fresh store; unless asked for, the seed's orders come already accepted.
 		internal static void NovoBackend (bool aceitePendente = false)
 		{
-			servidor?.StopAsync ().Wait ();
+			// Off the main looper's thread: the server's awaits must not wait for a looper nobody pumps.
+			if (servidor != null)
+				System.Threading.Tasks.Task.Run (() => servidor.StopAsync ()).Wait ();
 			backend = Directory.CreateTempSubdirectory ("evnenor-backend").FullName;
 			var semente = File.ReadAllText (Path.Combine (AppContext.BaseDirectory, "seed.json"));
 			File.WriteAllText (Path.Combine (backend, "loja.json"), aceitePendente ? semente : semente.Replace ("\"Situacao\": \"Aguardando\"", "\"Situacao\": \"Execucao\""));
-			servidor = EvneNor.Backend.Servidor.Iniciar ("https://127.0.0.1:5113", backend);
+			servidor = System.Threading.Tasks.Task.Run (() => EvneNor.Backend.Servidor.Iniciar ("https://127.0.0.1:5113", backend)).Result;
 		}
 
 		static AppTests ()
