@@ -57,7 +57,7 @@ public class FotoGridViewHolder : RecyclerView<FotoRegistroOcorrencia, FotoGridV
                 // A photo still pending upload is read from its local path; otherwise it comes
                 // from the custom API scheme keyed by occurrence and photo UUIDs.
                 var url = Data.EnvioPendente
-                    ? "file://$" + Data.FilePath
+                    ? "file://" + Data.FilePath
                     : $"carbono-api://registro-ocorrencia/{Data.RegistroOcorrenciaUUID}/fotos/{Data.UUID}/file";
 
                 // Get blocks until the file is on disk, which is why this runs inside Task.Run and
@@ -102,7 +102,7 @@ public class FotoGridViewHolder : RecyclerView<FotoRegistroOcorrencia, FotoGridV
         _download.Visibility = ViewStates.Gone;
 
         var url = Data.EnvioPendente
-            ? "file://$" + Data.FilePath
+            ? "file://" + Data.FilePath
             : $"carbono-api://registro-ocorrencia/{Data.RegistroOcorrenciaUUID}/fotos/{Data.UUID}/file";
 
         Glide.With(ItemView.Context!)

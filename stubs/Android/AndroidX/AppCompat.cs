@@ -184,7 +184,9 @@ namespace AndroidX.Core.App
 {
 	public static class ActivityCompat
 	{
-		internal static readonly HashSet<string> Granted = new HashSet<string> ();
+		static string Arquivo => System.IO.Path.Combine (Android.Content.Context.DataFolder, "permissions");
+		/// Granted permissions outlive the process, as on a device.
+		internal static readonly HashSet<string> Granted = System.IO.File.Exists (Arquivo) ? new HashSet<string> (System.IO.File.ReadAllLines (Arquivo)) : new HashSet<string> ();
 		public static (Android.App.Activity Activity, string [] Permissions, int RequestCode)? Pending { get; private set; }
 
 		public static void RequestPermissions (Android.App.Activity activity, string [] permissions, int requestCode)
@@ -199,8 +201,11 @@ namespace AndroidX.Core.App
 			if (Pending is not var (activity, permissions, requestCode))
 				return;
 			Pending = null;
-			if (grant)
+			if (grant) {
 				Granted.UnionWith (permissions);
+				System.IO.Directory.CreateDirectory (Android.Content.Context.DataFolder);
+				System.IO.File.WriteAllLines (Arquivo, Granted);
+			}
 			activity.OnRequestPermissionsResult (requestCode, permissions,
 				permissions.Select (p => Granted.Contains (p) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied).ToArray ());
 		}

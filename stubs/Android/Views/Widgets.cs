@@ -41,7 +41,9 @@ namespace Android.Views
 		View Build (XElement e)
 		{
 			var type = ViewType (e.Name.LocalName);
-			var view = (View) Activator.CreateInstance (type, context);
+			// Android inflates through the (Context, IAttributeSet) constructor; stand-in widgets may only take a Context.
+			var view = (View) (type.GetConstructor (new [] { typeof (Context), typeof (Android.Util.IAttributeSet) }) is var ctor && ctor != null
+				? ctor.Invoke (new object [] { context, null }) : Activator.CreateInstance (type, context));
 			view.Context = context;
 			var id = (string) e.Attribute (android + "id");
 			if (id != null)
