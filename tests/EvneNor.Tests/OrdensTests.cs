@@ -12,7 +12,7 @@ namespace EvneNor.Tests
 	public class OrdensTests
 	{
 		/// A photo of a Code 128 barcode, as the camera would see it.
-		static string FotoCodigoBarras (string texto)
+		internal static string FotoCodigoBarras (string texto)
 		{
 			var pixels = new ZXing.BarcodeWriterPixelData { Format = ZXing.BarcodeFormat.CODE_128, Options = new ZXing.Common.EncodingOptions { Width = 400, Height = 160, Margin = 20 } }.Write (texto);
 			using var bitmap = new SKBitmap (new SKImageInfo (pixels.Width, pixels.Height, SKColorType.Bgra8888));

@@ -1,0 +1,46 @@
+using System.IO;
+using System.Linq;
+using EvneNor.Launcher;
+using Xunit;
+
+namespace EvneNor.Tests
+{
+	[Collection ("Device")]
+	public class OcorrenciaTests
+	{
+		[Fact]
+		public void AnOccurrenceWithPhotosAndASignatureIsSavedAndItsPhotosUploadOverWifi ()
+		{
+			AppTests.Logar ();
+			Device.Run ("wifi off");
+			Device.Run ("tap Ordens de serviço");
+			Device.Run ("tap Mapa");
+			Device.Run ("tap OS 1002 - Entrega 1");
+			Device.Run ("tap Execução");
+			Assert.Contains ("Entregue (RegistrarOcorrenciaActivity)", Device.Run ("item Entregue"));
+			Assert.Contains ("#recebedorNomeLayout TextInputLayout error: Campo obrigatório", Device.Run ("tap Salvar"));
+
+			Device.Run ("type recebedorNomeEditText João Lima");
+			foreach (var foto in new [] { "foto1", "foto2" }) {
+				Device.Run ("tap Adicionar foto");
+				Device.Run ("camera " + OrdensTests.FotoCodigoBarras (foto));
+			}
+			Device.Run ("tap Adicionar assinatura");
+			Device.Run ("draw assinatura 10,10 100,50 200,20");
+			Device.Run ("tap Salvar");
+			Assert.Contains ("\"Finalizada\"", Device.Run ("tap Salvar"));
+			Device.Run ("wait 2");
+
+			var registro = AppTests.Loja () ["RegistrosOcorrencia"].Single ();
+			Assert.Equal ("João Lima", (string) registro ["RecebedorNome"]);
+			Assert.StartsWith ("M10,10", (string) registro ["RecebedorAssinatura"]);
+			Assert.Empty (AppTests.Loja () ["FotosRegistroOcorrencia"]);
+
+			Device.Run ("wifi on");
+			Device.Run ("back");
+			Device.Run ("menu Sincronizar");
+			Device.Run ("wait 2");
+			Assert.Equal (2, AppTests.Loja () ["FotosRegistroOcorrencia"].Count (f => (string) f ["RegistroOcorrenciaUUID"] == (string) registro ["UUID"]));
+		}
+	}
+}
