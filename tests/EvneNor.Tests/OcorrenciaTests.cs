@@ -41,6 +41,12 @@ namespace EvneNor.Tests
 			Device.Run ("menu Sincronizar");
 			Device.Run ("wait 2");
 			Assert.Equal (2, AppTests.Loja () ["FotosRegistroOcorrencia"].Count (f => (string) f ["RegistroOcorrenciaUUID"] == (string) registro ["UUID"]));
+
+			Device.Run ("tap Mapa");
+			Device.Run ("tap OS 1002 - Entrega 1");
+			Device.Run ("tap ocorrenciasTitle");
+			var primeiraFoto = Device.Run ("row fotosGrid 0").Split ("#fotosGrid") [1].Split ("row 1") [0];
+			Assert.DoesNotContain ("#download", primeiraFoto);
 		}
 	}
 }
