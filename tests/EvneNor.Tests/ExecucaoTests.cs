@@ -31,11 +31,27 @@ namespace EvneNor.Tests
 		}
 
 		[Fact]
+		public void AcceptingAPendingOrderStartsItsEtapa ()
+		{
+			AppTests.Logar (aceitePendente: true);
+			Device.Run ("tap Aceitar");
+			Device.Run ("press Sim");
+			Device.Run ("wait 2");
+
+			Device.Run ("tap Aceitar");
+			Assert.DoesNotContain ("Nova Ordem de serviço!", Device.Run ("wait 2"));
+			Assert.Equal (SituacaoEtapa.Execucao, EtapaNaLoja ("etapa-4") ["Situacao"].ToObject<SituacaoEtapa> ());
+		}
+
+		[Fact]
 		public void AStopShowsItsEtapas ()
 		{
 			AppTests.Logar ();
 			Device.Run ("tap Ordens de serviço");
-			Assert.Contains ("(PackActivity)", Device.Run ("row listView 1"));
+			var pack = Device.Run ("row listView 1");
+			Assert.Contains ("(PackActivity)", pack);
+			Assert.Contains ("\"Comece a trabalhar para poder executar o Pack\"", pack);
+			Assert.DoesNotContain ("Total do Biker", pack);
 
 			Assert.Contains ("Parada 2 (ParadaActivity)", Device.Run ("row list_view 3"));
 			Assert.Contains ("\"Avenida Paulista, 102\"", Device.Run ("row list 2"));

@@ -33,7 +33,7 @@ namespace EvneNor.Tests
 
 			var registro = AppTests.Loja () ["RegistrosOcorrencia"].Single ();
 			Assert.Equal ("João Lima", (string) registro ["RecebedorNome"]);
-			Assert.StartsWith ("M10,10", (string) registro ["RecebedorAssinatura"]);
+			Assert.Equal ("M10,10 L100,50 L200,20", (string) registro ["RecebedorAssinatura"]);
 			Assert.Empty (AppTests.Loja () ["FotosRegistroOcorrencia"]);
 
 			Device.Run ("wifi on");

@@ -212,7 +212,7 @@ namespace EvneNor.AppAndroid.Activities
             var openPeriodoPonto = DataContext.Current.ObterPeriodoPontoAbertoHoje();
             // Only the wording of the notice depends on the employee's link type. Visibility
             // depends solely on whether a work shift is open today.
-            _avisoTexto.Text = DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Servidor
+            _avisoTexto.Text = DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Avulso
                 ? "Fique disponível para poder executar os itens"
                 : "Comece a trabalhar para poder executar os itens";
             // The notice is hidden once a shift is open today.

@@ -253,7 +253,7 @@ public class OrdemServicoActivity : BaseActivity
         }
 
         var operacaoAberta = DataContext.Current.ObterPeriodoPontoAbertoHoje();
-        if (DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Agregado)
+        if (DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Avulso)
             _avisoTexto.Text = "Fique disponível para poder executar a OS";
         else
             _avisoTexto.Text = "Comece a trabalhar para poder executar a OS";

@@ -209,7 +209,7 @@ namespace EvneNor.AppAndroid.Activities
             _listView.SetRecyclerItems(items);
 
             var periodoPonto = DataContext.Current.ObterPeriodoPontoAbertoHoje();
-            if (DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Biker)
+            if (DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Avulso)
                 _avisoTexto.Text = "Fique disponível para poder executar o Pack";
             else
                 _avisoTexto.Text = "Comece a trabalhar para poder executar o Pack";

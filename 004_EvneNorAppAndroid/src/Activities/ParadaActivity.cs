@@ -133,7 +133,7 @@ namespace EvneNor.AppAndroid.Activities
             Title = paradaAtual.Nome;
 
             var ponto = DataContext.Current.ObterPeriodoPontoAbertoHoje();
-            if (DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Autonomo)
+            if (DataContext.Current.DadosFuncionario.TipoVinculo == TipoVinculo.Avulso)
             {
                 _avisoTexto!.Text = "Fique disponível para poder executar os itens";
             }

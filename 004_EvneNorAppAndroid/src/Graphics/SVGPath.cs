@@ -44,9 +44,6 @@ namespace EvneNor.AppAndroid.Graphics
 
                     if (action != null)
                     {
-                        _actions.Add(action);
-                        // Perform calls the overridden MoveTo or LineTo, which appends to _actions
-                        // again, so each parsed step is stored twice.
                         action.Perform(this);
                     }
                 }

@@ -121,10 +121,9 @@ public class OrdemServicoHeaderViewHolder : RecyclerView<OrdemServico, OrdemServ
 
         var informacoes = new List<string>();
 
-        // Sum over nullable values skips nulls and yields null only when every stage has no value,
-        // so the line is omitted then.
+        // The line is omitted when no stage carries a value.
         var totalValorBiker = ordemServico.Etapas.Sum(e => e.ValorBiker);
-        if (totalValorBiker.HasValue)
+        if (ordemServico.Etapas.Any(e => e.ValorBiker.HasValue))
             informacoes.Add($"Total do Biker: R$ {totalValorBiker:N2}");
 
         // Times come from the data context so unsaved local edits are shown rather than the stored

@@ -37,9 +37,9 @@ public class PackHeaderViewHolder : RecyclerView<Pack, PackHeaderViewHolder>, IR
         informacoes.Add($"Nome: {pack.Nome}");
         informacoes.Add($"Base: {pack.Base}");
 
-        // Null only when no stage in any order carries a value; then the total line is skipped.
+        // When no stage in any order carries a value, the total line is skipped.
         var totalValorBiker = pack.OrdensServico.SelectMany(os => os.Etapas).Sum(e => e.ValorBiker);
-        if (totalValorBiker.HasValue)
+        if (pack.OrdensServico.SelectMany(os => os.Etapas).Any(e => e.ValorBiker.HasValue))
             informacoes.Add($"Total do Biker: R$ {totalValorBiker:N2}");
 
         // Dividing a null distance would print empty text, hence the check.
