@@ -124,6 +124,7 @@ namespace EvneNor.Tests
 			Device.Run ("wait 2");
 
 			Assert.Contains ("#iniciarServicoButton Button \"Começar a trabalhar\"", tela);
+			Assert.DoesNotContain ("Rastreio ativo", tela);
 			var funcionario = Loja () ["Funcionarios"] [0];
 			Assert.Contains (funcionario ["PeriodosPonto"], p => p ["Termino"].HasValues && (double) p ["Inicio"] ["Latitude"] == -23.55);
 			Assert.Contains (funcionario ["Localizacoes"], l => (double) l ["Latitude"] == -23.57);

@@ -13,9 +13,13 @@ namespace EvneNor.Tests
 		public void APushForAnOrderNotifiesAndTheTapOpensTheOrder ()
 		{
 			AppTests.Logar ();
+			Device.Run ("tap Ordens de serviço");
+			Device.Run ("row listView 1");
 			Assert.Contains ("[notification] EvneNor Biker — Ordem de serviço alocada 1002", Device.Run (MensagemOrdem));
 
 			Assert.Contains ("OS 1002 (OrdemServicoActivity)", Device.Run ("notification Ordem de serviço alocada 1002"));
+			Assert.Contains ("(MainActivity)", Device.Run ("back"));
+			Assert.DoesNotContain ("(PackActivity)", Device.Run ("back"));
 		}
 
 		[Fact]

@@ -98,6 +98,9 @@ namespace Android.App
 				if ((intent.Flags & ActivityFlags.ClearTask) != 0)
 					foreach (var a in Stack.Reverse ())
 						a.Finish ();
+				if ((intent.Flags & ActivityFlags.ClearTop) != 0)
+					foreach (var a in Stack.SkipWhile (a => a.GetType () != intent.Component).Reverse ())
+						a.Finish ();
 				var previous = Current;
 				var activity = (Activity) Activator.CreateInstance (intent.Component);
 				activity.Intent = intent;

@@ -1,5 +1,5 @@
 // Stand-in for Android.App.Service: StartService/StartForegroundService create the named service once and call
-// OnCreate and OnStartCommand; StopService calls OnDestroy.
+// OnCreate and OnStartCommand; StopService calls OnDestroy and removes its foreground notification.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -54,6 +54,7 @@ namespace Android.App
 					return false;
 			}
 			service.OnDestroy ();
+			service.EndForeground ();
 			return true;
 		}
 

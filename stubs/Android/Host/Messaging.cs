@@ -69,17 +69,34 @@ namespace Android.App
 				if (!shown.TryGetValue (id, out n))
 					return false;
 			if (n.AutoCancel)
-				lock (shown)
-					shown.Remove (id);
+				Remove (id);
 			n.ContentIntent?.Send ();
 			return true;
+		}
+
+		internal void Remove (int id)
+		{
+			lock (shown)
+				shown.Remove (id);
 		}
 	}
 
 	public abstract partial class Service
 	{
-		public void StartForeground (int id, Notification notification) =>
+		int? foregroundId;
+
+		public void StartForeground (int id, Notification notification)
+		{
+			foregroundId = id;
 			((NotificationManager) GetSystemService (NotificationService)).Notify (id, notification);
+		}
+
+		/// A stopped service's foreground notification goes away with it.
+		void EndForeground ()
+		{
+			if (foregroundId != null)
+				((NotificationManager) GetSystemService (NotificationService)).Remove (foregroundId.Value);
+		}
 	}
 }
 
