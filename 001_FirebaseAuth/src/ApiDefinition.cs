@@ -110,6 +110,14 @@ namespace Firebase.Auth
             JNIEnv.DeleteLocalRef (jclass);
         }
 
+        protected override void Dispose (bool disposing)
+        {
+            if (class_ref != IntPtr.Zero)
+                JNIEnv.DeleteGlobalRef (class_ref);
+            class_ref = IntPtr.Zero;
+            base.Dispose (disposing);
+        }
+
         /// <summary>
         /// Built on first request and then reused, so the marshaling wrapper around
         /// n_GetCreationTimestamp is not rebuilt on each registration; each cb_ field below follows
@@ -314,6 +322,14 @@ namespace Firebase.Auth
             IntPtr jclass = JNIEnv.GetObjectClass (Handle);
             class_ref = JNIEnv.NewGlobalRef (jclass);
             JNIEnv.DeleteLocalRef (jclass);
+        }
+
+        protected override void Dispose (bool disposing)
+        {
+            if (class_ref != IntPtr.Zero)
+                JNIEnv.DeleteGlobalRef (class_ref);
+            class_ref = IntPtr.Zero;
+            base.Dispose (disposing);
         }
 
         static Delegate? cb_getDisplayName;

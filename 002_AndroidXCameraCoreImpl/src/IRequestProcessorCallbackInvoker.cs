@@ -99,6 +99,14 @@ namespace AndroidX.Camera.Core.Impl
             JNIEnv.DeleteLocalRef (local_ref);
         }
 
+        protected override void Dispose (bool disposing)
+        {
+            if (class_ref != IntPtr.Zero)
+                JNIEnv.DeleteGlobalRef (class_ref);
+            class_ref = IntPtr.Zero;
+            base.Dispose (disposing);
+        }
+
         /// <summary>
         /// Cached delegate for the buffer-lost entry point; null until its handler getter first
         /// runs, then shared by every instance because the field is static.

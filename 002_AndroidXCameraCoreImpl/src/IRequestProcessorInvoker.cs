@@ -58,6 +58,14 @@ namespace AndroidX.Camera.Core.Impl
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
 
+		protected override void Dispose (bool disposing)
+		{
+			if (class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (class_ref);
+			class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
 		/// <summary>
 		/// Each cb_ delegate is built once and cached in a static field, which keeps it alive for
 		/// as long as Java may call back through it.

@@ -54,6 +54,14 @@ namespace AndroidX.Camera.Core.Impl
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
 
+		protected override void Dispose (bool disposing)
+		{
+			if (class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (class_ref);
+			class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
 		static Delegate cb_onCaptureCompleted_JILjava_util_Map_;
 		static Delegate GetOnCaptureCompleted_JILjava_util_Map_Handler ()
 		{

@@ -13,7 +13,7 @@ namespace AndroidX.Camera.Core.Impl
         /// <summary>
         /// Global reference to the concrete runtime class of the wrapped Java object, not the
         /// interface. Method IDs are looked up against it, so they resolve to the implementing
-        /// class. It is set once in the constructor, and nothing in this class deletes it.
+        /// class. It is set once in the constructor and released in Dispose.
         /// </summary>
         IntPtr class_ref;
 
@@ -72,6 +72,14 @@ namespace AndroidX.Camera.Core.Impl
             // is then freed at once to keep the local reference table from filling up.
             class_ref = JNIEnv.NewGlobalRef(localRef);
             JNIEnv.DeleteLocalRef(localRef);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (class_ref != IntPtr.Zero)
+                JNIEnv.DeleteGlobalRef(class_ref);
+            class_ref = IntPtr.Zero;
+            base.Dispose(disposing);
         }
 
         /// <summary>

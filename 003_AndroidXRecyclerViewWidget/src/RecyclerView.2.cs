@@ -162,6 +162,14 @@ namespace AndroidX.RecyclerView.Widget {
 				global::Android.Runtime.JNIEnv.DeleteLocalRef (local_ref);
 			}
 
+			protected override void Dispose (bool disposing)
+			{
+				if (class_ref != IntPtr.Zero)
+					global::Android.Runtime.JNIEnv.DeleteGlobalRef (class_ref);
+				class_ref = IntPtr.Zero;
+				base.Dispose (disposing);
+			}
+
 			/// <summary>
 			/// Static, so one delegate serves every instance and stays rooted while native code
 			/// holds a pointer to it. It is null until the handler getter first runs.
@@ -225,6 +233,9 @@ namespace AndroidX.RecyclerView.Widget {
 			}
 
 			global::AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder holder;
+			public global::AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder Holder {
+				get { return holder; }
+			}
 		}
 
 		/// <summary>

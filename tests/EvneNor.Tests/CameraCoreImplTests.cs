@@ -23,5 +23,20 @@ namespace EvneNor.Tests
 			Assert.Null (recebidos [1]);
 			Assert.Equal (3, request.TemplateId);
 		}
+
+		[Fact]
+		public void DisposingAnInvokerReleasesTheClassReferenceItHolds ()
+		{
+			foreach (var invoker in new Java.Lang.Object [] {
+				(Java.Lang.Object) Java.Lang.Object.GetObject<IRequestProcessorRequest> (JavaSide.New ("test/Request"), JniHandleOwnership.TransferLocalRef),
+				(Java.Lang.Object) Java.Lang.Object.GetObject<ISessionProcessor> (JavaSide.New ("test/SessionProcessor"), JniHandleOwnership.TransferLocalRef),
+				(Java.Lang.Object) Java.Lang.Object.GetObject<AndroidX.RecyclerView.Widget.RecyclerView.IRecyclerListener> (JavaSide.New ("test/RecyclerListener"), JniHandleOwnership.TransferLocalRef),
+			}) {
+				var classe = JavaSide.State ((System.IntPtr) invoker.GetType ().GetField ("class_ref", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (invoker));
+				Assert.Equal (1, classe.GlobalRefs);
+				invoker.Dispose ();
+				Assert.Equal (0, classe.GlobalRefs);
+			}
+		}
 	}
 }

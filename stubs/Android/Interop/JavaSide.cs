@@ -13,6 +13,7 @@ namespace Java.Interop
 		public string ClassName;
 		public object Peer;
 		public object Value;
+		public int GlobalRefs;
 		public Dictionary<string, object> Fields = new Dictionary<string, object> ();
 	}
 

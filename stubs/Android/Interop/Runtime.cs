@@ -71,8 +71,8 @@ namespace Android.Runtime
 		public static IntPtr NewString (string s) => s == null ? IntPtr.Zero : JavaSide.New ("java/lang/String", s);
 		public static string GetString (IntPtr h, JniHandleOwnership t) => JavaSide.Get (h)?.ToString ();
 		public static void DeleteLocalRef (IntPtr h) { }
-		public static void DeleteGlobalRef (IntPtr h) { }
-		public static IntPtr NewGlobalRef (IntPtr h) => h;
+		public static void DeleteGlobalRef (IntPtr h) { if (JavaSide.State (h) is { } s) s.GlobalRefs--; }
+		public static IntPtr NewGlobalRef (IntPtr h) { if (JavaSide.State (h) is { } s) s.GlobalRefs++; return h; }
 		public static IntPtr GetObjectClass (IntPtr h) => JavaSide.New ("java/lang/Class", JavaSide.State (h)?.ClassName);
 		public static string GetClassNameFromInstance (IntPtr h) => JavaSide.State (h)?.ClassName?.Replace ('/', '.');
 		public static bool IsInstanceOf (IntPtr h, IntPtr klass) => h != IntPtr.Zero;
