@@ -30,10 +30,13 @@ namespace EvneNor.Tests
 			Assert.Contains ("\"24/12/2026 - Pack Centro\"", Device.Run ("tap Ordens de serviço"));
 
 			Assert.Contains ("Button \"OS 1002 - Entrega 1\"", Device.Run ("tap Mapa"));
+			DataContext.Current.OrdensServico.Single (o => o.Numero == 1002).Etapas [0].NumeroDeposito = 9;
 			var itens = Device.Run ("tap OS 1002 - Entrega 1");
 			Assert.Contains ("(ItensMapaActivity)", itens);
 			Assert.Contains ("\"OS 1002 - Farmácia Sol\"", itens);
-			Device.Run ("back");
+			DataContext.Current.OrdensServico.Single (o => o.Numero == 1002).Etapas [0].Local.Latitude = null;
+			DataContext.Current.NotifyChanges ();
+			Assert.DoesNotContain ("OS 1002 - Entrega 1", Device.Run ("back"));
 
 			Assert.Contains ("(BarcodeScannerActivity)", Device.Run ("menu Adicionar"));
 			Device.Run ("camera " + FotoCodigoBarras ("2001"));

@@ -47,8 +47,10 @@ namespace EvneNor.AppAndroid.Fragments
         {
             base.OnResume();
 
-            // Change refreshes pass false so the camera keeps wherever the user has moved it.
+            // Change refreshes pass false so the camera keeps wherever the user has moved it;
+            // changes made while paused are drawn on resume.
             DisposeOnPause(DataContext.Current.ObserveChanges(() => ThreadHelper.RunOnUIThread(() => ThreadHelper.Forget(ExibirInformacoes(false)))));
+            ThreadHelper.Forget(ExibirInformacoes(false));
         }
 
         public void OnMapReady(GoogleMap googleMap)

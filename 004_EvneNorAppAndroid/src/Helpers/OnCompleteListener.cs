@@ -17,11 +17,16 @@ public class OnCompleteListener : Java.Lang.Object, IOnCompleteListener
     }
 
     /// <summary>
-    /// Completes exactly once: failure passes the task's exception on, success its result.
+    /// Completes exactly once: cancellation cancels it, failure passes the task's exception on,
+    /// success its result.
     /// </summary>
     public void OnComplete(Android.Gms.Tasks.Task task)
     {
-        if (!task.IsSuccessful)
+        if (task.IsCanceled)
+        {
+            _taskCompletionSource.SetCanceled();
+        }
+        else if (!task.IsSuccessful)
         {
             _taskCompletionSource.SetException(task.Exception);
         }

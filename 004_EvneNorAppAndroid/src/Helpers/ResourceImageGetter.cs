@@ -24,19 +24,16 @@ public class ResourceImageGetter : Object, Android.Text.Html.IImageGetter
 
     public Drawable GetDrawable(string source)
     {
-        // Double-checked lookup: only creation takes the lock, and the second check keeps a source
-        // from being created twice.
-        if(!_cache.ContainsKey(source))
+        // Lookup and creation share the lock, so a source is never read while another is added
+        // nor created twice.
+        lock (_cacheLock)
         {
-            lock (_cacheLock)
+            if (!_cache.ContainsKey(source))
             {
-                if (!_cache.ContainsKey(source))
-                {
-                    _cache[source] = CreateDrawable(source);
-                }
+                _cache[source] = CreateDrawable(source);
             }
+            return _cache[source];
         }
-        return _cache[source];
     }
 
     private static Drawable CreateDrawable(string source)

@@ -199,9 +199,9 @@ namespace EvneNor.AppAndroid.ViewHolders
             if (etapa.NumeroDeposito != null)
             {
                 var deposito = os.Depositos.FirstOrDefault(d => d.Numero == etapa.NumeroDeposito);
-                // With the order shown, the full deposit address is listed; otherwise only the
-                // deposit number, and only when the order has a matching deposit.
-                if (mostrarOS)
+                // Only when the order has a matching deposit: with the order shown, the full
+                // deposit address is listed; otherwise only the deposit number.
+                if (mostrarOS && deposito != null)
                 {
                     var depositoLabel = string.Join(", ", new[] { deposito.Local.Logradouro, deposito.Local.Numero, deposito.Local.Complemento, deposito.Local.Bairro, deposito.Local.Descricao, deposito.Local.Cidade }.Where(s => !string.IsNullOrEmpty(s)));
                     informacoes.Add($"<img src='{Resource.Drawable.File_box}?height=16' /> Depósito: {depositoLabel}");

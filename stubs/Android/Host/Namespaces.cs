@@ -139,6 +139,7 @@ namespace Android.Gms.Tasks
 		protected Task () { }
 		protected Task (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public virtual bool IsSuccessful => false;
+		public virtual bool IsCanceled => false;
 		public virtual Java.Lang.Exception Exception => null;
 		public virtual Java.Lang.Object Result => null;
 		public virtual Task AddOnCompleteListener (IOnCompleteListener listener) { listener.OnComplete (this); return this; }
