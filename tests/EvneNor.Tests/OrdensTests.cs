@@ -47,5 +47,21 @@ namespace EvneNor.Tests
 			Device.Run ("camera " + FotoCodigoBarras ("9999"));
 			Assert.Contains ("Código de barras 9999 não encontrado", Device.Run ("wait 2"));
 		}
+
+		[Fact]
+		public void ABarcodeThatJoinsAQueuedSyncIsSent ()
+		{
+			AppTests.Logar ();
+			// A sync in flight holds the semaphore while a plain sync and then a scan queue up behind it.
+			var emAndamento = (System.Threading.SemaphoreSlim) typeof (DataContext).GetField ("_sincronizarSemaphore", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (DataContext.Current);
+			emAndamento.Wait ();
+			DataContext.Current.Sincronizar (false);
+			var leitura = DataContext.Current.Sincronizar (false, 0, "2001");
+			System.Threading.Thread.Sleep (200);
+			emAndamento.Release ();
+
+			leitura.Wait (10000);
+			Assert.Contains (DataContext.Current.OrdensServico, o => o.Numero == 2001);
+		}
 	}
 }

@@ -76,7 +76,8 @@ namespace EvneNor.AppAndroid.Data
 
         public void AdicionarLocalizacao(Localizacao localizacao)
         {
-            _localizacoes.Add(localizacao);
+            lock (_localizacoes)
+                _localizacoes.Add(localizacao);
             SaveData(DataTypes.Localizacoes);
             Sincronizar(false, 500);
         }
@@ -280,7 +281,8 @@ namespace EvneNor.AppAndroid.Data
                     Local = local,
                 };
 
-                _changes.Add(change);
+                lock (_changes)
+                    _changes.Add(change);
             }
 
             // Values are stored as JSON so GetValue can turn them back into type P.
@@ -325,8 +327,9 @@ namespace EvneNor.AppAndroid.Data
         private MobileChange GetChange<T>(T obj, string propertyName)
             where T : MobileEntity
         {
-            return _changes
-                .FirstOrDefault(c => c.GlobalId == obj.GlobalId && c.Property == propertyName);
+            lock (_changes)
+                return _changes
+                    .FirstOrDefault(c => c.GlobalId == obj.GlobalId && c.Property == propertyName);
         }
 
         private void SaveData(DataTypes types)
@@ -335,12 +338,14 @@ namespace EvneNor.AppAndroid.Data
             // several slices.
             if ((types & DataTypes.Changes) == DataTypes.Changes)
             {
-                ObjectStorage.Save("Changes", _changes);
+                lock (_changes)
+                    ObjectStorage.Save("Changes", _changes);
             }
 
             if ((types & DataTypes.Localizacoes) == DataTypes.Localizacoes)
             {
-                ObjectStorage.Save("Localizacoes", _localizacoes);
+                lock (_localizacoes)
+                    ObjectStorage.Save("Localizacoes", _localizacoes);
             }
 
             if ((types & DataTypes.PeriodosPonto) == DataTypes.PeriodosPonto)
@@ -500,17 +505,27 @@ namespace EvneNor.AppAndroid.Data
 
         private bool _sincroniaCompleta = false;
 
+        private string _codigoBarrasAdicionar;
+
+        private readonly object _pendingSyncLock = new object();
+
         private readonly SemaphoreSlim _sincronizarSemaphore = new SemaphoreSlim(1, 1);
 
         public Task Sincronizar(bool completa = true, int delayMs = 0, string codigoBarrasAdicionar = null)
         {
             // Calls made before the delayed worker runs share one pending task, so a burst of
             // calls ends in a single server round trip and every caller awaits the same result.
-            var pendingSync = _pendingSync ??= new TaskCompletionSource<SincronizarResponse>();
+            TaskCompletionSource<SincronizarResponse> pendingSync;
+            lock (_pendingSyncLock)
+            {
+                pendingSync = _pendingSync ??= new TaskCompletionSource<SincronizarResponse>();
 
-            // The flag is sticky until a worker consumes it: if any queued call asked for a
-            // complete sync, the merged round trip is complete even when later calls pass false.
-            _sincroniaCompleta |= completa;
+                // The flag is sticky until a worker consumes it: if any queued call asked for a
+                // complete sync, the merged round trip is complete even when later calls pass
+                // false; a barcode likewise goes with the batch whichever worker sends it.
+                _sincroniaCompleta |= completa;
+                _codigoBarrasAdicionar = codigoBarrasAdicionar ?? _codigoBarrasAdicionar;
+            }
 
             Task.Run(async () =>
             {
@@ -526,17 +541,25 @@ namespace EvneNor.AppAndroid.Data
                     // was started for.
                     if (_pendingSync != null)
                     {
-                        var localPendingSync = _pendingSync;
-                        // The pending task is detached before the network call, so calls made
-                        // during the sync start a new batch instead of joining one that was built
-                        // from older data.
-                        _pendingSync = null;
+                        TaskCompletionSource<SincronizarResponse> localPendingSync;
+                        bool completaLocal;
+                        string codigoBarrasLocal;
+                        lock (_pendingSyncLock)
+                        {
+                            localPendingSync = _pendingSync;
+                            // The pending task is detached before the network call, so calls made
+                            // during the sync start a new batch instead of joining one that was
+                            // built from older data.
+                            _pendingSync = null;
 
-                        var completaLocal = _sincroniaCompleta;
-                        _sincroniaCompleta = false;
+                            completaLocal = _sincroniaCompleta;
+                            _sincroniaCompleta = false;
+                            codigoBarrasLocal = _codigoBarrasAdicionar;
+                            _codigoBarrasAdicionar = null;
+                        }
                         try
                         {
-                            localPendingSync.SetResult(await SincronizarInternal(completaLocal, codigoBarrasAdicionar));
+                            localPendingSync.SetResult(await SincronizarInternal(completaLocal, codigoBarrasLocal));
                         }
                         catch (Exception ex)
                         {
@@ -560,10 +583,14 @@ namespace EvneNor.AppAndroid.Data
                 // The lists sent are snapshots taken before the await; only these items are
                 // cleared afterwards, so changes, locations, time periods and records added while
                 // the request is in flight stay queued for the next sync.
-                var changesProcessados = new List<MobileChange>(Changes);
+                List<MobileChange> changesProcessados;
+                lock (_changes)
+                    changesProcessados = new List<MobileChange>(Changes);
                 var changesEnviados =
                     changesProcessados.Where(c => !c.Local).ToList();
-                var localizacoesEnviadas = new List<Localizacao>(_localizacoes);
+                List<Localizacao> localizacoesEnviadas;
+                lock (_localizacoes)
+                    localizacoesEnviadas = new List<Localizacao>(_localizacoes);
                 var periodosPontoEnviados =
                     _periodosPonto.Values.Where(r => r.EnvioPendente).ToList();
                 var registrosOcorrenciasEnviados =
@@ -586,15 +613,21 @@ namespace EvneNor.AppAndroid.Data
                 });
 
                 // Remover alterações processadas
-                foreach (var change in changesProcessados)
+                lock (_changes)
                 {
-                    _changes.Remove(change);
+                    foreach (var change in changesProcessados)
+                    {
+                        _changes.Remove(change);
+                    }
                 }
 
                 // Remover localizações enviados
-                foreach (var localizacao in localizacoesEnviadas)
+                lock (_localizacoes)
                 {
-                    _localizacoes.Remove(localizacao);
+                    foreach (var localizacao in localizacoesEnviadas)
+                    {
+                        _localizacoes.Remove(localizacao);
+                    }
                 }
 
                 foreach (var periodoPonto in periodosPontoEnviados)
