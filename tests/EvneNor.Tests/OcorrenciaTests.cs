@@ -1,5 +1,9 @@
 using System.IO;
 using System.Linq;
+using Android.Content;
+using EvneNor.AppAndroid.Activities;
+using EvneNor.AppAndroid.Data;
+using EvneNor.Domain;
 using EvneNor.Launcher;
 using Xunit;
 
@@ -47,6 +51,32 @@ namespace EvneNor.Tests
 			Device.Run ("tap ocorrenciasTitle");
 			var primeiraFoto = Device.Run ("row fotosGrid 0").Split ("#fotosGrid") [1].Split ("row 1") [0];
 			Assert.DoesNotContain ("#download", primeiraFoto);
+		}
+
+		[Fact]
+		public void AnOccurrenceWithoutFieldsIsSavedOnceThoughItsScreenIsRecreated ()
+		{
+			AppTests.Logar ();
+			var contexto = DataContext.Current;
+			contexto.Packs.Single ().OrdensServico.Single ().Tipo = TipoOrdemServico.Sequencial;
+			var coletado = contexto.ObterOcorrenciaPorId (5);
+			coletado.Campos.Clear ();
+			coletado.NovaSituacao = SituacaoEtapa.Concluida;
+			var iniciada = contexto.ObterOcorrenciaSistema (OcorrenciaSistema.Iniciada);
+			iniciada.DisponivelBiker = true;
+			iniciada.Situacoes.Add (SituacaoEtapa.Execucao);
+
+			var intent = new Intent (Android.App.Application.Context, typeof (RegistrarOcorrenciaActivity)).AddFlags (ActivityFlags.NewTask);
+			intent.PutExtra ("packGlobalId", "pack-1");
+			intent.PutExtra ("ordemServicoGlobalId", "os-1001");
+			intent.PutExtra ("etapaGlobalId", "etapa-1");
+			intent.PutExtra ("novaOcorrenciaId", 5);
+			Android.App.Application.Context.StartActivity (intent);
+			Assert.Contains ("Iniciar próxima etapa", Device.Run ("screen"));
+
+			Android.App.Activity.Current.Recreate ();
+			Device.Run ("screen");
+			Assert.Single (contexto.RegistrosOcorrencia, r => r.OcorrenciaId == 5);
 		}
 	}
 }

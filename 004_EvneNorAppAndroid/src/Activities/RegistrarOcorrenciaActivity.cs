@@ -113,6 +113,13 @@ namespace EvneNor.AppAndroid.Activities
         [PersistState]
         string _capturedImageFile;
 
+        /// <summary>
+        /// Set once the occurrence is saved, and persisted so a recreated screen does not save it
+        /// again.
+        /// </summary>
+        [PersistState]
+        bool _salvo;
+
         Pack Pack { get; set; }
         OrdemServico OrdemServico { get; set; }
         Etapa Etapa { get; set; }
@@ -215,6 +222,8 @@ namespace EvneNor.AppAndroid.Activities
             {
                 if (Validate())
                 {
+                    _salvo = true;
+
                     // Location is optional; when no last known fix exists, latitude and longitude
                     // are stored as null.
                     var lastLocation = LocationHelper.GetLastKnownLocation();
@@ -353,10 +362,9 @@ namespace EvneNor.AppAndroid.Activities
         {
             Title = Ocorrencia.Nome;
 
-            // An occurrence with no fields has nothing to fill in, so it is saved at once;
-            // AtualizarView also runs after restore and after each change, so this path can
-            // trigger the save more than once.
-            if (Ocorrencia.Campos.Count == 0)
+            // An occurrence with no fields has nothing to fill in, so it is saved at once, and
+            // only once though AtualizarView also runs after restore and after each change.
+            if (Ocorrencia.Campos.Count == 0 && !_salvo)
                 _salvarButton.CallOnClick();
 
             _recebedorNomeLayout.Visibility = Ocorrencia.Campos.ContainsKey(CampoRegistroOcorrencia.RecebedorNome)

@@ -120,6 +120,26 @@ namespace Android.App
 
 		public void StartActivityForResult (Intent intent, int requestCode) => Start (this, intent, requestCode);
 
+		/// A configuration change the activity does not handle: its state is saved, it is destroyed and a new
+		/// instance takes its place on the stack, created and restored from that state.
+		public void Recreate ()
+		{
+			var state = new Bundle ();
+			OnSaveInstanceState (state);
+			OnPause ();
+			OnDestroy ();
+			var activity = (Activity) Activator.CreateInstance (GetType ());
+			(activity.Intent, activity.caller, activity.requestCode, activity.Title) = (Intent, caller, requestCode, Title);
+			lock (stack)
+				stack [stack.IndexOf (this)] = activity;
+			activity.OnCreate (state);
+			if (!activity.IsFinishing) {
+				activity.OnStart ();
+				activity.OnRestoreInstanceState (state);
+				activity.OnResume ();
+			}
+		}
+
 		public virtual void Finish ()
 		{
 			if (IsFinishing)
