@@ -509,6 +509,12 @@ namespace EvneNor.AppAndroid.Activities
                         });
                         AtualizarView();
                     }
+                    else if (_capturedImageFile != null)
+                    {
+                        // Cancelling the camera leaves the empty temporary file behind otherwise.
+                        new File(_capturedImageFile).Delete();
+                        _capturedImageFile = null;
+                    }
                     break;
             }
         }

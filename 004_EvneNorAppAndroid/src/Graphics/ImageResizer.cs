@@ -71,9 +71,8 @@ public class ImageResizer
             // ignore
         }
 
-        // OpenOrCreate does not truncate, so a longer existing file would keep stale bytes after
-        // the new JPEG.
-        using var stream = File.Open(newFile.AbsolutePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+        // Create truncates an existing file, so no stale bytes follow the new JPEG.
+        using var stream = File.Open(newFile.AbsolutePath, FileMode.Create, FileAccess.ReadWrite);
         // JPEG at quality 80.
         await scaledBitmap.CompressAsync(Bitmap.CompressFormat.Jpeg, 80, stream);
     }

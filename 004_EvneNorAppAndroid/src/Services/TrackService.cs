@@ -95,7 +95,9 @@ public class TrackService: Service, Android.Locations.ILocationListener
         {
             StartTracking();
 
-            // Logging out or an invalid token stops the service.
+            // Logging out or an invalid token stops the service; a repeated start replaces the
+            // earlier observer.
+            _invalidTokenObserver?.Dispose();
             _invalidTokenObserver = DataContext.Current.ObserveInvalidToken(() => StopSelf());
         }
         else

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Web;
 using Android.Content;
 using Android.Net;
 using Android.Text;
@@ -107,10 +108,10 @@ namespace EvneNor.AppAndroid.ViewHolders {
                 infos.Add($"<img src='{2131165381}?height=16' /> {localInfo}");
             }
             if(!string.IsNullOrEmpty(deposito.Contato)) {
-                infos.Add($"<img src='{2131165297}?height=16' /> Contato: {deposito.Contato}");
+                infos.Add($"<img src='{2131165297}?height=16' /> Contato: {HttpUtility.HtmlEncode(deposito.Contato)}");
             }
             if(!string.IsNullOrEmpty(deposito.Observacoes)) {
-                infos.Add($"<img src='{2131165320}?height=16' /> Obs: {deposito.Observacoes}");
+                infos.Add($"<img src='{2131165320}?height=16' /> Obs: {HttpUtility.HtmlEncode(deposito.Observacoes)}");
             }
             _informacoesDepositoTextView.TextFormatted = HtmlCompat.FromHtml(string.Join("<br />", infos), HtmlCompat.FromHtmlModeCompact, new ResourceImageGetter(), null);
             // With no lines the card is hidden rather than left as an empty text view.

@@ -2,6 +2,7 @@ using Android.Views;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Mobile.Contract.TransferObjects;
+using System.Web;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 
@@ -34,8 +35,8 @@ public class PackHeaderViewHolder : RecyclerView<Pack, PackHeaderViewHolder>, IR
         var informacoes = new List<string>();
 
         informacoes.Add($"Data início: {pack.DataInicio:dd/MM/yyyy}");
-        informacoes.Add($"Nome: {pack.Nome}");
-        informacoes.Add($"Base: {pack.Base}");
+        informacoes.Add($"Nome: {HttpUtility.HtmlEncode(pack.Nome)}");
+        informacoes.Add($"Base: {HttpUtility.HtmlEncode(pack.Base)}");
 
         // When no stage in any order carries a value, the total line is skipped.
         var totalValorBiker = pack.OrdensServico.SelectMany(os => os.Etapas).Sum(e => e.ValorBiker);
