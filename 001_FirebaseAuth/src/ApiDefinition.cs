@@ -10,27 +10,8 @@
  * instance, while the abstract second-factor types resolve through shared static peer members.
  */
 using System;
-using System.Collections.Generic;
-using Android.App;
-using Android.Gms.Common.Api;
-using Android.Gms.Common.Internal;
-using Android.Gms.Tasks;
-using Android.Graphics;
-using Android.Net;
-using Android.OS;
 using Android.Runtime;
-using Android.Views;
 using Java.Interop;
-using Java.IO;
-using Java.Lang;
-using Java.Lang.Annotation;
-using Java.Net;
-using Java.Security;
-using Java.Util;
-using Java.Util.Concurrent;
-using Java.Util.Functions;
-using Java.Util.Logging;
-using Org.Xml.Sax;
 
 namespace Firebase.Auth
 {
@@ -84,9 +65,9 @@ namespace Firebase.Auth
         /// Turns a raw handle into its managed peer typed as the interface; the ownership flag
         /// decides whether the caller's reference is taken over or left alone.
         /// </summary>
-        new public static global::Firebase.Auth.IFirebaseUserMetadata GetObject (IntPtr m, JniHandleOwnership n)
+        new public static global::Firebase.Auth.IFirebaseUserMetadata GetObject (IntPtr handle, JniHandleOwnership transfer)
         {
-            return global::Java.Lang.Object.GetObject<global::Firebase.Auth.IFirebaseUserMetadata> (m, n);
+            return global::Java.Lang.Object.GetObject<global::Firebase.Auth.IFirebaseUserMetadata> (handle, transfer);
         }
 
         /// <summary>
@@ -94,14 +75,14 @@ namespace Firebase.Auth
         /// before the base stores it. For example, a handle to a java.lang.String throws
         /// InvalidCastException naming java.lang.String.
         /// </summary>
-        static IntPtr Validate (IntPtr m)
+        static IntPtr Validate (IntPtr handle)
         {
-            if (!JNIEnv.IsInstanceOf (m, java_class_ref))
-                throw new global::System.InvalidCastException ("Unable to convert instance of type '" + JNIEnv.GetClassNameFromInstance (m) + "' to type 'com.google.firebase.auth.FirebaseUserMetadata'.");
-            return m;
+            if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+                throw new global::System.InvalidCastException ("Unable to convert instance of type '" + JNIEnv.GetClassNameFromInstance (handle) + "' to type 'com.google.firebase.auth.FirebaseUserMetadata'.");
+            return handle;
         }
 
-        public IFirebaseUserMetadataInvoker (IntPtr m, JniHandleOwnership n) : base (Validate (m), n)
+        public IFirebaseUserMetadataInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
         {
             // GetObjectClass returns a local reference that would be freed when the current JNI
             // frame ends, so it is promoted to a global reference before the local one is deleted.
@@ -242,8 +223,7 @@ namespace Firebase.Auth
         {
             global::Firebase.Auth.IFirebaseUserMetadata __this = global::Java.Lang.Object.GetObject<global::Firebase.Auth.IFirebaseUserMetadata> (native__this, JniHandleOwnership.DoNotTransfer)!;
             global::Android.OS.Parcel? p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Parcel> (native_p0, JniHandleOwnership.DoNotTransfer)!;
-            global::Android.OS.ParcelableWriteFlags p1_1 = (global::Android.OS.ParcelableWriteFlags) p1;
-            __this.WriteToParcel (p0, p1_1);
+            __this.WriteToParcel (p0, (global::Android.OS.ParcelableWriteFlags) p1);
         }
 
         IntPtr id_writeToParcel_Landroid_os_Parcel_I;
@@ -258,7 +238,7 @@ namespace Firebase.Auth
                 id_writeToParcel_Landroid_os_Parcel_I = JNIEnv.GetMethodID (class_ref, "writeToParcel", "(Landroid/os/Parcel;I)V");
             JValue* __args = stackalloc JValue [2];
             // A null Parcel is sent as a zero handle, which Java sees as null.
-            __args [0] = new JValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+            __args [0] = new JValue (p0 == null ? IntPtr.Zero : p0.Handle);
             __args [1] = new JValue ((int) p1);
             JNIEnv.CallVoidMethod (Handle, id_writeToParcel_Landroid_os_Parcel_I, __args);
         }
@@ -297,27 +277,27 @@ namespace Firebase.Auth
             get { return _members.ManagedPeerType; }
         }
 
-        new public static global::Firebase.Auth.IUserInfo GetObject (IntPtr m, JniHandleOwnership n)
+        new public static global::Firebase.Auth.IUserInfo GetObject (IntPtr handle, JniHandleOwnership transfer)
         {
-            return global::Java.Lang.Object.GetObject<global::Firebase.Auth.IUserInfo> (m, n);
+            return global::Java.Lang.Object.GetObject<global::Firebase.Auth.IUserInfo> (handle, transfer);
         }
 
         /// <summary>
         /// Rejects handles that do not implement the profile interface before the base constructor
         /// stores them.
         /// </summary>
-        static IntPtr Validate (IntPtr m)
+        static IntPtr Validate (IntPtr handle)
         {
-            if (!JNIEnv.IsInstanceOf (m, java_class_ref))
-                throw new global::System.InvalidCastException ("Unable to convert instance of type '" + JNIEnv.GetClassNameFromInstance (m) + "' to type 'com.google.firebase.auth.UserInfo'.");
-            return m;
+            if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+                throw new global::System.InvalidCastException ("Unable to convert instance of type '" + JNIEnv.GetClassNameFromInstance (handle) + "' to type 'com.google.firebase.auth.UserInfo'.");
+            return handle;
         }
 
         /// <summary>
         /// As in the metadata invoker, the runtime class is held as a global reference so method
         /// IDs resolved later stay valid for this object.
         /// </summary>
-        public IUserInfoInvoker (IntPtr m, JniHandleOwnership n) : base (Validate (m), n)
+        public IUserInfoInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
         {
             IntPtr jclass = JNIEnv.GetObjectClass (Handle);
             class_ref = JNIEnv.NewGlobalRef (jclass);
@@ -800,7 +780,7 @@ namespace Firebase.Auth
                 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
                 // Cast through Java.Lang.Object to read Handle; a null info object becomes Java
                 // null.
-                __args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+                __args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : p0.Handle);
                 var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
                 return global::Java.Lang.Object.GetObject<global::Android.Gms.Tasks.Task> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
             } finally {

@@ -1,7 +1,6 @@
 using Android.Runtime;
 using Java.Interop;
 using System;
-using System.Text;
 
 namespace Firebase.Auth
 {
@@ -17,8 +16,6 @@ namespace Firebase.Auth
         /// from Java.
         /// </summary>
         static Delegate cb_getProvider;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         public abstract string Provider
         {
@@ -27,8 +24,6 @@ namespace Firebase.Auth
         }
 
         static Delegate cb_getSignInMethod;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         public abstract string SignInMethod
         {
@@ -37,8 +32,6 @@ namespace Firebase.Auth
         }
 
         static Delegate cb_zza;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         /// <summary>
         /// Name and signature must match the Java method exactly, or the override lookup from Java
@@ -215,7 +208,7 @@ namespace Firebase.Auth
                 // Two slots for the Parcel and the flags, in the order of the Java signature.
                 global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[2];
                 // A null parcel is passed to Java as a null reference instead of throwing here.
-                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : p0.Handle);
                 __args[1] = new JniArgumentValue((int)p1);
                 _members.InstanceMethods.InvokeAbstractVoidMethod("writeToParcel.(Landroid/os/Parcel;I)V", this, __args);
             }

@@ -12,8 +12,6 @@ namespace Firebase.Auth
     public abstract class FederatedAuthProvider : global::Java.Lang.Object
     {
         static Delegate cb_zza_Landroid_app_Activity_;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         /// <summary>
         /// Bound by its JNI name and signature; the handler name in the attribute must match the
@@ -23,15 +21,11 @@ namespace Firebase.Auth
         public abstract void Zza(global::Android.App.Activity p0);
 
         static Delegate cb_zzb_Landroid_app_Activity_;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         [global::Android.Runtime.Register("zzb", "(Landroid/app/Activity;)V", "GetZzb_Landroid_app_Activity_Handler")]
         public abstract void Zzb(global::Android.App.Activity p0);
 
         static Delegate cb_zzc_Landroid_app_Activity_;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         [global::Android.Runtime.Register("zzc", "(Landroid/app/Activity;)V", "GetZzc_Landroid_app_Activity_Handler")]
         public abstract void Zzc(global::Android.App.Activity p0);
@@ -174,7 +168,7 @@ namespace Firebase.Auth
                 // method.
                 global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
                 // A null Activity is sent as a null JNI reference.
-                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : p0.Handle);
                 _members.InstanceMethods.InvokeAbstractVoidMethod("zza.(Landroid/app/Activity;)V", this, __args);
             }
             finally
@@ -191,7 +185,7 @@ namespace Firebase.Auth
             try
             {
                 global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
-                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : p0.Handle);
                 _members.InstanceMethods.InvokeAbstractVoidMethod("zzb.(Landroid/app/Activity;)V", this, __args);
             }
             finally
@@ -206,7 +200,7 @@ namespace Firebase.Auth
             try
             {
                 global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
-                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : p0.Handle);
                 _members.InstanceMethods.InvokeAbstractVoidMethod("zzc.(Landroid/app/Activity;)V", this, __args);
             }
             finally

@@ -1,7 +1,6 @@
 using Android.Runtime;
 using Java.Interop;
 using System;
-using System.Text;
 
 namespace Firebase.Auth
 {
@@ -16,8 +15,6 @@ namespace Firebase.Auth
         /// Cached on first request; stays set for the process lifetime.
         /// </summary>
         static Delegate cb_forceRecaptchaFlowForTesting_Z;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         /// <summary>
         /// JNI signature (Z)V: takes one boolean and returns nothing.
@@ -26,8 +23,6 @@ namespace Firebase.Auth
         public abstract void ForceRecaptchaFlowForTesting(bool p0);
 
         static Delegate cb_setAppVerificationDisabledForTesting_Z;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         [global::Android.Runtime.Register("setAppVerificationDisabledForTesting", "(Z)V", "GetSetAppVerificationDisabledForTesting_ZHandler")]
         public abstract void SetAppVerificationDisabledForTesting(bool p0);
@@ -37,8 +32,6 @@ namespace Firebase.Auth
         /// Register attribute.
         /// </summary>
         static Delegate cb_setAutoRetrievedSmsCodeForPhoneNumber_Ljava_lang_String_Ljava_lang_String_;
-#pragma warning disable 0169
-#pragma warning restore 0169
 
         /// <summary>
         /// Takes two strings in Java signature order; p0 is passed first.

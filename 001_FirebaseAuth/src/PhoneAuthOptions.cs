@@ -70,7 +70,7 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			// A null managed argument is passed to Java as a null reference (IntPtr.Zero), not
 			// rejected here. Any null check happens on the Java side.
-			__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 			JniObjectReference __result = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 			return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef);
 		} finally {
@@ -244,7 +244,7 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 			const string __id = "setActivity.(Landroid/app/Activity;)Lcom/google/firebase/auth/PhoneAuthOptions$Builder;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				JniObjectReference __result = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef) !;
 			} finally {
@@ -258,7 +258,7 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 			const string __id = "setCallbacks.(Lcom/google/firebase/auth/PhoneAuthProvider$OnVerificationStateChangedCallbacks;)Lcom/google/firebase/auth/PhoneAuthOptions$Builder;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				JniObjectReference __result = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef) !;
 			} finally {
@@ -272,7 +272,7 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 			const string __id = "setForceResendingToken.(Lcom/google/firebase/auth/PhoneAuthProvider$ForceResendingToken;)Lcom/google/firebase/auth/PhoneAuthOptions$Builder;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				JniObjectReference __result = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef) !;
 			} finally {
@@ -289,7 +289,7 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 			const string __id = "setMultiFactorHint.(Lcom/google/firebase/auth/PhoneMultiFactorInfo;)Lcom/google/firebase/auth/PhoneAuthOptions$Builder;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				JniObjectReference __result = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef) !;
 			} finally {
@@ -306,7 +306,7 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 			const string __id = "setMultiFactorSession.(Lcom/google/firebase/auth/MultiFactorSession;)Lcom/google/firebase/auth/PhoneAuthOptions$Builder;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				JniObjectReference __result = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef) !;
 			} finally {
@@ -342,8 +342,8 @@ public sealed class PhoneAuthOptions : global::Java.Lang.Object {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// The timeout is a boxed Java Long, not a C# long. Each argument is mapped to a
 				// null reference independently, so a null unit can be sent with a non-null amount.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
+				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
 				JniObjectReference __result = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::Firebase.Auth.PhoneAuthOptions.Builder> (__result.Handle, JniHandleOwnership.TransferLocalRef) !;
 			} finally {

@@ -11,12 +11,9 @@
  */
 using System;
 using Android.Runtime;
-using Android.OS;
 using Android.App;
 using Java.Interop;
-using Java.Lang;
 using Java.Util.Concurrent;
-using Firebase.Auth;
 
 namespace Firebase.Auth
 {
@@ -121,7 +118,7 @@ namespace Firebase.Auth
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null FirebaseAuth becomes IntPtr.Zero, which is a Java null. There is no
 				// managed check here.
-				__args [0] = new JniArgumentValue (firebaseAuth == null ? IntPtr.Zero : ((Java.Lang.Object) firebaseAuth).Handle);
+				__args [0] = new JniArgumentValue (firebaseAuth == null ? IntPtr.Zero : firebaseAuth.Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod ("getInstance.(Lcom/google/firebase/auth/FirebaseAuth;)Lcom/google/firebase/auth/PhoneAuthProvider;", __args);
 				return global::Java.Lang.Object.GetObject<PhoneAuthProvider> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
@@ -140,7 +137,7 @@ namespace Firebase.Auth
 			// itself. The options peer is kept alive in finally for the length of the call.
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (options == null ? IntPtr.Zero : ((Java.Lang.Object) options).Handle);
+				__args [0] = new JniArgumentValue (options == null ? IntPtr.Zero : options.Handle);
 				_members.StaticMethods.InvokeVoidMethod ("verifyPhoneNumber.(Lcom/google/firebase/auth/PhoneAuthOptions;)V", __args);
 			} finally {
 				global::System.GC.KeepAlive (options);
@@ -200,9 +197,9 @@ namespace Firebase.Auth
 				JniArgumentValue* __args = stackalloc JniArgumentValue [5];
 				__args [0] = new JniArgumentValue (native_phoneNumber);
 				__args [1] = new JniArgumentValue (timeout);
-				__args [2] = new JniArgumentValue ((unit == null) ? IntPtr.Zero : ((global::Java.Lang.Object) unit).Handle);
-				__args [3] = new JniArgumentValue ((activity == null) ? IntPtr.Zero : ((global::Java.Lang.Object) activity).Handle);
-				__args [4] = new JniArgumentValue (callbacks == null ? IntPtr.Zero : ((global::Java.Lang.Object) callbacks).Handle);
+				__args [2] = new JniArgumentValue ((unit == null) ? IntPtr.Zero : unit.Handle);
+				__args [3] = new JniArgumentValue ((activity == null) ? IntPtr.Zero : activity.Handle);
+				__args [4] = new JniArgumentValue (callbacks == null ? IntPtr.Zero : callbacks.Handle);
 				// InvokeVirtualVoidMethod picks non-virtual dispatch when this is a managed
 				// subclass. An override that calls base therefore reaches the Java implementation,
 				// instead of looping back into itself through the n_ handler.
@@ -258,10 +255,10 @@ namespace Firebase.Auth
 				JniArgumentValue* __args = stackalloc JniArgumentValue [6];
 				__args [0] = new JniArgumentValue (native_phoneNumber);
 				__args [1] = new JniArgumentValue (timeout);
-				__args [2] = new JniArgumentValue ((unit == null) ? IntPtr.Zero : ((global::Java.Lang.Object) unit).Handle);
-				__args [3] = new JniArgumentValue ((activity == null) ? IntPtr.Zero : ((global::Java.Lang.Object) activity).Handle);
-				__args [4] = new JniArgumentValue (callbacks == null ? IntPtr.Zero : ((global::Java.Lang.Object) callbacks).Handle);
-				__args [5] = new JniArgumentValue ((forceResendingToken == null) ? IntPtr.Zero : ((global::Java.Lang.Object) forceResendingToken).Handle);
+				__args [2] = new JniArgumentValue ((unit == null) ? IntPtr.Zero : unit.Handle);
+				__args [3] = new JniArgumentValue ((activity == null) ? IntPtr.Zero : activity.Handle);
+				__args [4] = new JniArgumentValue (callbacks == null ? IntPtr.Zero : callbacks.Handle);
+				__args [5] = new JniArgumentValue ((forceResendingToken == null) ? IntPtr.Zero : forceResendingToken.Handle);
 				// The signature string ends with the token type, so this call binds to the
 				// six-parameter Java method rather than the five-parameter one.
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("verifyPhoneNumber.(Ljava/lang/String;JLjava/util/concurrent/TimeUnit;Landroid/app/Activity;Lcom/google/firebase/auth/PhoneAuthProvider$OnVerificationStateChangedCallbacks;Lcom/google/firebase/auth/PhoneAuthProvider$ForceResendingToken;)V", this, __args);
@@ -337,7 +334,7 @@ namespace Firebase.Auth
 				// flags is cast to int because the Java parameter is a plain int.
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-					__args [0] = new JniArgumentValue (dest == null ? IntPtr.Zero : ((global::Java.Lang.Object) dest).Handle);
+					__args [0] = new JniArgumentValue (dest == null ? IntPtr.Zero : dest.Handle);
 					__args [1] = new JniArgumentValue ((int) flags);
 					_members.InstanceMethods.InvokeNonvirtualVoidMethod ("writeToParcel.(Landroid/os/Parcel;I)V", this, __args);
 				} finally {
@@ -447,7 +444,7 @@ namespace Firebase.Auth
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 					__args [0] = new JniArgumentValue (native_verificationId);
-					__args [1] = new JniArgumentValue (forceResendingToken == null ? IntPtr.Zero : ((global::Java.Lang.Object) forceResendingToken).Handle);
+					__args [1] = new JniArgumentValue (forceResendingToken == null ? IntPtr.Zero : forceResendingToken.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod ("onCodeSent.(Ljava/lang/String;Lcom/google/firebase/auth/PhoneAuthProvider$ForceResendingToken;)V", this, __args);
 				} finally {
 					JNIEnv.DeleteLocalRef (native_verificationId);
@@ -546,9 +543,9 @@ namespace Firebase.Auth
 			public unsafe OnVerificationStateChangedCallbacks () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				const string __id = "()V";
-				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				if (this.Handle != IntPtr.Zero)
 					return;
-				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance (__id, this, null);
 			}
@@ -591,7 +588,7 @@ namespace Firebase.Auth
 				// whatever implementation the Java object's concrete class provides.
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : p0.Handle);
 					_members.InstanceMethods.InvokeAbstractVoidMethod ("onVerificationCompleted.(Lcom/google/firebase/auth/PhoneAuthCredential;)V", this, __args);
 				} finally {
 					global::System.GC.KeepAlive (p0);
@@ -605,7 +602,7 @@ namespace Firebase.Auth
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// The exception is cast to Java.Lang.Throwable to read its Handle, because
 					// FirebaseException is an exception peer rather than a Java.Lang.Object.
-					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Throwable) p0).Handle);
+					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : p0.Handle);
 					_members.InstanceMethods.InvokeAbstractVoidMethod ("onVerificationFailed.(Lcom/google/firebase/FirebaseException;)V", this, __args);
 				} finally {
 					global::System.GC.KeepAlive (p0);

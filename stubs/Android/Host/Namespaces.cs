@@ -4,14 +4,6 @@ using System;
 using System.Collections.Generic;
 using Android.Runtime;
 
-namespace Java.Lang.Annotation { }
-namespace Java.Net { }
-namespace Java.Security { }
-namespace Java.Util.Functions { }
-namespace Java.Util.Logging { }
-namespace Org.Xml.Sax { }
-namespace Android.Gms.Common.Api { }
-
 namespace Java.Interop
 {
 	[AttributeUsage (AttributeTargets.Method)]
@@ -212,31 +204,6 @@ namespace Java.IO
 	}
 }
 
-namespace Java.Lang.Annotation
-{
-	public interface IAnnotation : IJavaObject { }
-}
-
-namespace Java.Net
-{
-	public interface IURLStreamHandlerFactory : IJavaObject { }
-}
-
-namespace Java.Security
-{
-	public interface IPrincipal : IJavaObject { }
-}
-
-namespace Java.Util.Functions
-{
-	public interface IFunction : IJavaObject { }
-}
-
-namespace Java.Util.Logging
-{
-	public interface IFilter : IJavaObject { }
-}
-
 namespace Android.App.Job
 {
 	public interface IJobScheduler : IJavaObject { }
@@ -255,19 +222,6 @@ namespace Android.Webkit
 		public WebView (Android.Content.Context context) : base (context) { }
 		public string Url { get; private set; }
 		public void LoadUrl (string url) { Url = url; }
-	}
-}
-
-namespace Org.Xml.Sax
-{
-	public interface IErrorHandler : IJavaObject { }
-}
-
-namespace Android.Gms.Common.Api
-{
-	public class ApiException : Java.Lang.Exception
-	{
-		public ApiException (string message) : base (message) { }
 	}
 }
 
