@@ -778,8 +778,7 @@ namespace Firebase.Auth
             const string __id = "unenroll.(Lcom/google/firebase/auth/MultiFactorInfo;)Lcom/google/android/gms/tasks/Task;";
             try {
                 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-                // Cast through Java.Lang.Object to read Handle; a null info object becomes Java
-                // null.
+                // A null info object becomes Java null.
                 __args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : p0.Handle);
                 var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
                 return global::Java.Lang.Object.GetObject<global::Android.Gms.Tasks.Task> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;

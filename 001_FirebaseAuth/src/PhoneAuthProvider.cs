@@ -600,8 +600,6 @@ namespace Firebase.Auth
 			{
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					// The exception is cast to Java.Lang.Throwable to read its Handle, because
-					// FirebaseException is an exception peer rather than a Java.Lang.Object.
 					__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : p0.Handle);
 					_members.InstanceMethods.InvokeAbstractVoidMethod ("onVerificationFailed.(Lcom/google/firebase/FirebaseException;)V", this, __args);
 				} finally {
