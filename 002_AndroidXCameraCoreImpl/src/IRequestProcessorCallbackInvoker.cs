@@ -241,7 +241,7 @@ namespace AndroidX.Camera.Core.Impl
                 id_onCaptureFailed_Landroidx_camera_core_impl_RequestProcessor_Request_Landroidx_camera_core_impl_CameraCaptureFailure_ = JNIEnv.GetMethodID (class_ref, "onCaptureFailed", "(Landroidx/camera/core/impl/RequestProcessor$Request;Landroidx/camera/core/impl/CameraCaptureFailure;)V");
             JValue* __args = stackalloc JValue [2];
             __args [0] = new JValue (request == null ? IntPtr.Zero : ((global::Java.Lang.Object) request).Handle);
-            __args [1] = new JValue (failure == null ? IntPtr.Zero : ((global::Java.Lang.Object) failure).Handle);
+            __args [1] = new JValue (failure == null ? IntPtr.Zero : failure.Handle);
             JNIEnv.CallVoidMethod  (Handle, id_onCaptureFailed_Landroidx_camera_core_impl_RequestProcessor_Request_Landroidx_camera_core_impl_CameraCaptureFailure_, __args);
         }
 

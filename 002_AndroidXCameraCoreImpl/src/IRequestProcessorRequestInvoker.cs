@@ -8,7 +8,6 @@
  * before any getter can use it.
  */
 using System;
-using System.Collections.Generic;
 using Android.Runtime;
 
 namespace AndroidX.Camera.Core.Impl
