@@ -9,8 +9,6 @@
  */
 using System;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Java.Interop;
 
 namespace AndroidX.RecyclerView.Widget {
@@ -54,7 +52,7 @@ namespace AndroidX.RecyclerView.Widget {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// A null view becomes IntPtr.Zero, which Java sees as null; otherwise the
 					// peer's JNI handle is passed, not a copy of the view.
-					__args [0] = new JniArgumentValue ((view == null) ? IntPtr.Zero : ((global::Java.Lang.Object) view).Handle);
+					__args [0] = new JniArgumentValue ((view == null) ? IntPtr.Zero : view.Handle);
 					_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 				} finally {
 					// This runs in finally, so the view stays reachable until the Java call is
@@ -262,7 +260,7 @@ namespace AndroidX.RecyclerView.Widget {
 				// Finishes the Java side's construction once the handle is bound to this managed
 				// object. It uses the same "()V" signature passed to StartCreateInstance, and the
 				// two must match.
-				global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+				global::Android.Runtime.JNIEnv.FinishCreateInstance (this.Handle, "()V");
 				this.sender = sender;
 			}
 
@@ -604,7 +602,7 @@ namespace AndroidX.RecyclerView.Widget {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// null passes Java null; a non-null view passes its handle, and the finally
 					// below keeps the view alive until the call returns.
-					__args [0] = new JniArgumentValue ((view == null) ? IntPtr.Zero : ((global::Java.Lang.Object) view).Handle);
+					__args [0] = new JniArgumentValue ((view == null) ? IntPtr.Zero : view.Handle);
 					return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 				} finally {
 					GC.KeepAlive (view);
@@ -668,7 +666,7 @@ namespace AndroidX.RecyclerView.Widget {
 				const string __id = "normalize.(Landroid/graphics/PointF;)V";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					__args [0] = new JniArgumentValue ((scrollVector == null) ? IntPtr.Zero : ((global::Java.Lang.Object) scrollVector).Handle);
+					__args [0] = new JniArgumentValue ((scrollVector == null) ? IntPtr.Zero : scrollVector.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					GC.KeepAlive (scrollVector);
@@ -704,7 +702,7 @@ namespace AndroidX.RecyclerView.Widget {
 				const string __id = "onChildAttachedToWindow.(Landroid/view/View;)V";
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					__args [0] = new JniArgumentValue ((child == null) ? IntPtr.Zero : ((global::Java.Lang.Object) child).Handle);
+					__args [0] = new JniArgumentValue ((child == null) ? IntPtr.Zero : child.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					GC.KeepAlive (child);

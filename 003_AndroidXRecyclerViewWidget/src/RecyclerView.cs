@@ -150,7 +150,7 @@ namespace AndroidX.RecyclerView.Widget
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// The listener's Handle identifies the Java object that will receive the scroll
 				// callbacks.
-				__args [0] = new JniArgumentValue ((listener == null) ? IntPtr.Zero : ((global::Java.Lang.Object) listener).Handle);
+				__args [0] = new JniArgumentValue ((listener == null) ? IntPtr.Zero : listener.Handle);
 				// The Java widget keeps the reference to the listener. That reference is separate
 				// from this call's KeepAlive.
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
@@ -723,7 +723,7 @@ namespace AndroidX.RecyclerView.Widget
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// The container's handle lets Java read the saved entries.
-				__args [0] = new JniArgumentValue ((container == null) ? IntPtr.Zero : ((global::Java.Lang.Object) container).Handle);
+				__args [0] = new JniArgumentValue ((container == null) ? IntPtr.Zero : container.Handle);
 				// Restores from the same container that a matching save call filled.
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
@@ -767,7 +767,7 @@ namespace AndroidX.RecyclerView.Widget
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// Java writes the saved entries into the container whose handle is passed here.
-				__args [0] = new JniArgumentValue ((container == null) ? IntPtr.Zero : ((global::Java.Lang.Object) container).Handle);
+				__args [0] = new JniArgumentValue ((container == null) ? IntPtr.Zero : container.Handle);
 				// Whatever Java stores in the container is visible afterwards through the managed
 				// SparseArray, which wraps the same Java object.
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
@@ -815,8 +815,8 @@ namespace AndroidX.RecyclerView.Widget
 			try {
 				// Three slots: canvas, child, drawing time.
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
-				__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : ((global::Java.Lang.Object) canvas).Handle);
-				__args [1] = new JniArgumentValue ((child == null) ? IntPtr.Zero : ((global::Java.Lang.Object) child).Handle);
+				__args [0] = new JniArgumentValue ((canvas == null) ? IntPtr.Zero : canvas.Handle);
+				__args [1] = new JniArgumentValue ((child == null) ? IntPtr.Zero : child.Handle);
 				// The long is passed as is, with no conversion.
 				__args [2] = new JniArgumentValue (drawingTime);
 				// In the Android view API, the boolean says whether the child called invalidate
