@@ -1,5 +1,5 @@
-// Stand-in for the rest of the AndroidX.Camera.Core.Impl binding that 002's invokers implement and call
-// (compiled into 002's assembly): the interfaces and the plain classes their signatures name.
+// Stand-in for the rest of the AndroidX.Camera.Core.Impl binding that AndroidX.Camera.Core.Impl/'s invokers implement and call
+// (compiled into its assembly): the interfaces and the plain classes their signatures name.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;

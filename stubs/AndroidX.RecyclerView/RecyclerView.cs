@@ -1,5 +1,5 @@
-// Stand-in for the rest of the AndroidX.RecyclerView binding that 003's RecyclerView pieces name
-// (compiled into 003): its peer members, constructors and the nested types their signatures use.
+// Stand-in for the rest of the AndroidX.RecyclerView binding that AndroidX.RecyclerView.Widget/'s RecyclerView files name
+// (compiled into it): its peer members, constructors and the nested types their signatures use.
 // The Java side lays the adapter's items out as child rows of RowHeight pixels, one holder per item,
 // and hands touches to the item touch listeners before a tap reaches the row under it.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the rest of the Firebase.Auth binding that 001 names (compiled into 001): the types its signatures use,
+// Stand-in for the rest of the Firebase.Auth binding that Firebase.Auth/ names (compiled into it): the types its signatures use,
 // and FirebaseAuth sign-in, which accepts only the code sent for a verification and issues a signed ID token. No Firebase package is served here.
 using System;
 using System.Collections.Generic;
