@@ -1,9 +1,6 @@
 using Android.App;
 using Android.Content;
-using Android.Graphics;
-using Android.Net.Http;
 using Android.Runtime;
-using Android.Webkit;
 using Java.Lang;
 using Bumptech.Glide;
 using Bumptech.Glide.Load;
@@ -13,15 +10,12 @@ using Bumptech.Glide.Load.Data;
 using Bumptech.Glide.Load.Engine;
 using Bumptech.Glide.Module;
 using Bumptech.Glide.Signature;
-using System.IO;
 using Exception = System.Exception;
 using EvneNor.AppAndroid.Services;
 using System;
-using Java.IO;
 using Bumptech.Glide.Request;
 using Bumptech.Glide.Request.Target;
 using Kdd.Glide.AppModuleInjector;
-using System.Runtime.CompilerServices;
 using Android.Content.PM;
 using Android.OS;
 

@@ -1,14 +1,11 @@
 using Android.App;
-using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using EvneNor.AppAndroid.Helpers;
-using AndroidX.Core.App;
 using Android.Views;
 using System.Collections.Concurrent;
 using System;
 using AndroidX.Core.Content;
-using Android.Content;
 using AndroidX.Core.Graphics.Drawable;
 using Xamarin.Essentials;
 using AndroidX.AppCompat.App;

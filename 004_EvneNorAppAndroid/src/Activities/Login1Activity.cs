@@ -3,15 +3,11 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using EvneNor.AppAndroid;
-using EvneNor.AppAndroid.Activities;
-using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
 using Firebase.Auth;
 using Google.Android.Material.TextField;
 using System;
 using System.Threading.Tasks;
-using Xamarin.Essentials;
 
 namespace EvneNor.AppAndroid.Activities
 {

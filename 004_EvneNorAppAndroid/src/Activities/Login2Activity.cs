@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content.PM;
 using Android.Views;
 using Android.Widget;
-using AndroidX.AppCompat.App;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using EvneNor.AppAndroid.Helpers;
 using Firebase.Auth;

@@ -5,7 +5,6 @@ using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.AppAndroid.Services;
 using EvneNor.Mobile.Contract.TransferObjects;
-using Firebase;
 using Firebase.Auth;
 using Java.Lang;
 using Java.Util.Concurrent;

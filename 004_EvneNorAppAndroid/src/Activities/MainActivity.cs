@@ -8,7 +8,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using AndroidX.AppCompat.App;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
 using AndroidX.Core.Text;
@@ -18,7 +17,6 @@ using EvneNor.AppAndroid.Services;
 using EvneNor.Domain;
 using EvneNor.Mobile.Contract.TransferObjects;
 using L3;
-using Xamarin.Essentials;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 
 namespace EvneNor.AppAndroid.Activities
@@ -269,9 +267,9 @@ namespace EvneNor.AppAndroid.Activities
                 var ordemServicoId = intent.Extras.GetString("ordemServicoId");
                 if (ordemServicoId != null)
                 {
-                    var intent1 = new Intent(this, typeof(OrdemServicoActivity));
-                    intent1.PutExtra("ordemServicoId", ordemServicoId);
-                    StartActivity(intent1);
+                    var ordemServicoIntent = new Intent(this, typeof(OrdemServicoActivity));
+                    ordemServicoIntent.PutExtra("ordemServicoId", ordemServicoId);
+                    StartActivity(ordemServicoIntent);
                 }
             }
         }
@@ -375,10 +373,10 @@ namespace EvneNor.AppAndroid.Activities
                     // title.
                     button.Click += (o, e) =>
                     {
-                        var intent1 = new Intent(this, typeof(WebViewActivity));
-                        intent1.PutExtra("Title", link.Texto);
-                        intent1.PutExtra("Url", link.Url);
-                        StartActivity(intent1);
+                        var webViewIntent = new Intent(this, typeof(WebViewActivity));
+                        webViewIntent.PutExtra("Title", link.Texto);
+                        webViewIntent.PutExtra("Url", link.Url);
+                        StartActivity(webViewIntent);
                     };
                     _linearLayoutLinks.AddView(button);
                 }

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Media;
-using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Data;

@@ -7,7 +7,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Data;

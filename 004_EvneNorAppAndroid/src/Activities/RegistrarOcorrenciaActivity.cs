@@ -4,9 +4,7 @@ using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
-using Android.Locations;
 using Android.OS;
-using Android.Provider;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
@@ -19,7 +17,6 @@ using EvneNor.AppAndroid.Helpers;
 using EvneNor.Domain;
 using EvneNor.Mobile.Contract.TransferObjects;
 using Google.Android.Material.TextField;
-using Java.IO;
 using static Android.Provider.MediaStore;
 using File = Java.IO.File;
 

@@ -4,11 +4,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using EvneNor.AppAndroid.Graphics;
-using Java.Lang;
 using System;
 using static Android.Graphics.Paint;
-using static Android.Graphics.Path;
-using static Android.Views.View;
 
 namespace EvneNor.AppAndroid.Components
 {

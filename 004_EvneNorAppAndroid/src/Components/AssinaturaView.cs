@@ -6,9 +6,7 @@ using Android.Util;
 using Android.Views;
 using EvneNor.AppAndroid.Graphics;
 using Java.Interop;
-using Java.Lang;
 using static Android.Graphics.Paint;
-using Debug = System.Diagnostics.Debug;
 using Math = System.Math;
 using Object = Java.Lang.Object;
 

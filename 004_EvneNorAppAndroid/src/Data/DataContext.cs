@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Android.App;
 using Android.Content;
-using Android.Net;
 using EvneNor.AppAndroid.Exceptions;
 using EvneNor.AppAndroid.Services;
 using EvneNor.AppAndroid.Helpers;
@@ -12,7 +11,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
-using Android.App.Job;
 using Android.Runtime;
 using Android.Widget;
 using EvneNor.Domain;
@@ -320,7 +318,7 @@ namespace EvneNor.AppAndroid.Data
         {
             // Only works for a direct member access such as x => x.Prop; other lambda bodies give
             // a null and then a NullReferenceException.
-            var me = (lambda.Body as MemberExpression) as MemberExpression;
+            var me = lambda.Body as MemberExpression;
             return me.Member.Name;
         }
 

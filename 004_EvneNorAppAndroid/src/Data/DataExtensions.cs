@@ -6,7 +6,6 @@ using EvneNor.AppAndroid.ViewHolders;
 using EvneNor.Domain;
 using EvneNor.Mobile.Contract.TransferObjects;
 using AndroidX.Core.Content;
-using AndroidX.RecyclerView.Widget;
 using PELVANIA;
 
 namespace EvneNor.AppAndroid.Data

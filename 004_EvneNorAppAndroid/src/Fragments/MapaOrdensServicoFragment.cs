@@ -8,7 +8,6 @@ using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Graphics;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Domain;
-using EvneNor.Mobile.Contract.TransferObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -151,7 +151,7 @@ namespace EvneNor.AppAndroid.Helpers
                         {
                             // Uses the compat reader so the typed overload is used on Android 33
                             // and later.
-                            var value = bundle.GetParceableCompat(key, valueType);
+                            var value = bundle.GetParcelableCompat(key, valueType);
                             setter(value);
                         }
                         else if (valueType == typeof(string))

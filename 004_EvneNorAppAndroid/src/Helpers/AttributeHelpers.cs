@@ -1,5 +1,4 @@
 using System;
-using L3;
 
 namespace EvneNor.AppAndroid.Helpers;
 

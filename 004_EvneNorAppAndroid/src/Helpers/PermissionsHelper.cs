@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.Views;
 using AndroidX.Core.Content;
 
 namespace EvneNor.AppAndroid.Helpers;

@@ -1,7 +1,6 @@
 using System;
 using Firebase;
 using Firebase.Auth;
-using Object = Java.Lang.Object;
 
 namespace EvneNor.AppAndroid.Helpers;
 

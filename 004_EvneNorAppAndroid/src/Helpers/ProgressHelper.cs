@@ -14,14 +14,14 @@ public static class ProgressHelper
     {
         var dialog = new AlertDialog.Builder(context)
             .SetCancelable(true)
-            .SetView(2131427455)
+            .SetView(Resource.Layout.dialog_progress)
             .SetTitle(title)
             .Create();
 
         // The dialog must be shown before FindViewById, since its content view is only created on
         // Show.
         dialog.Show();
-        dialog.FindViewById<TextView>(2131231146).Text = message;
+        dialog.FindViewById<TextView>(Resource.Id.progress_message).Text = message;
 
         return dialog;
     }

@@ -2,7 +2,6 @@ using System.IO;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Java.IO;
 
 namespace EvneNor.AppAndroid.Helpers;
 

@@ -2,7 +2,6 @@ using System;
 using Android.Content;
 using Android.Gms.Maps.Model;
 using EvneNor.Utils;
-using System.Reflection;
 using Android.Gms.Common;
 using Android.App;
 using Android.Util;

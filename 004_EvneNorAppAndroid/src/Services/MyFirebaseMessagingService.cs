@@ -6,7 +6,6 @@ using EvneNor.AppAndroid.Activities;
 using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
 using Firebase.Messaging;
-using Atributos = Android.Resource.Attribute;
 
 namespace EvneNor.AppAndroid.Services;
 

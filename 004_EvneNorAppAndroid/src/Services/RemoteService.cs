@@ -10,7 +10,6 @@ using Android.OS;
 using AndroidX.Core.Content.PM;
 using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Exceptions;
-using EvneNor.AppAndroid.Helpers;
 using EvneNor.Mobile.Contract.TransferObjects;
 using Firebase.Crashlytics;
 using Javax.Net.Ssl;

@@ -4,8 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Web;
 using Android.Content;
-using Android.Net;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Text;
@@ -13,7 +11,6 @@ using EvneNor.AppAndroid.Activities;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Mobile.Contract.TransferObjects;
-using static EvneNor.AppAndroid.Resource;
 
 namespace EvneNor.AppAndroid.ViewHolders {
     /// <summary>
@@ -28,16 +25,16 @@ namespace EvneNor.AppAndroid.ViewHolders {
     }
 
     public class DepositoViewHolder : RecyclerView<DepositoViewHolderData, DepositoViewHolder>, IRecyclerView {
-        [FindView(2131231121)] readonly View _ordemServicoLayout;
-        [FindView(2131231120)] readonly View _ordemServicoDivider;
-        [FindView(2131231119)] readonly TextView _ordemServicoTextView;
-        [FindView(2131231118)] readonly ImageButton _openOSButton;
-        [FindView(2131231109)] readonly TextView _numeroTextView;
-        [FindView(2131230935)] readonly TextView _enderecoTextView;
-        [FindView(2131231029)] readonly ImageButton _mapButton;
-        [FindView(2131230998)] readonly TextView _informacoesDepositoTextView;
+        [FindView(Resource.Id.ordemServicoLayout)] readonly View _ordemServicoLayout;
+        [FindView(Resource.Id.ordemServicoDivider)] readonly View _ordemServicoDivider;
+        [FindView(Resource.Id.ordemServicoTextView)] readonly TextView _ordemServicoTextView;
+        [FindView(Resource.Id.openOSButton)] readonly ImageButton _openOSButton;
+        [FindView(Resource.Id.numeroTextView)] readonly TextView _numeroTextView;
+        [FindView(Resource.Id.enderecoTextView)] readonly TextView _enderecoTextView;
+        [FindView(Resource.Id.mapButton)] readonly ImageButton _mapButton;
+        [FindView(Resource.Id.informacoesDepositoTextView)] readonly TextView _informacoesDepositoTextView;
 
-        public static int ViewResourceId => 2131427457;
+        public static int ViewResourceId => Resource.Layout.depositoViewHolder;
 
         public static BoundRecyclerViewHolder Create(View view) => new DepositoViewHolder(view);
 
@@ -103,15 +100,15 @@ namespace EvneNor.AppAndroid.ViewHolders {
                 deposito.Local.Descricao
             }.Where(s => !string.IsNullOrEmpty(s)));
             if(!string.IsNullOrEmpty(localInfo)) {
-                // The number is a drawable id that ResourceImageGetter resolves, and height=16
+                // The src is a drawable id that ResourceImageGetter resolves, and height=16
                 // sizes the inline icon.
-                infos.Add($"<img src='{2131165381}?height=16' /> {localInfo}");
+                infos.Add($"<img src='{Resource.Drawable.Location_outline}?height=16' /> {localInfo}");
             }
             if(!string.IsNullOrEmpty(deposito.Contato)) {
-                infos.Add($"<img src='{2131165297}?height=16' /> Contato: {HttpUtility.HtmlEncode(deposito.Contato)}");
+                infos.Add($"<img src='{Resource.Drawable.Contact_deskaddressbook}?height=16' /> Contato: {HttpUtility.HtmlEncode(deposito.Contato)}");
             }
             if(!string.IsNullOrEmpty(deposito.Observacoes)) {
-                infos.Add($"<img src='{2131165320}?height=16' /> Obs: {HttpUtility.HtmlEncode(deposito.Observacoes)}");
+                infos.Add($"<img src='{Resource.Drawable.Observacoes}?height=16' /> Obs: {HttpUtility.HtmlEncode(deposito.Observacoes)}");
             }
             _informacoesDepositoTextView.TextFormatted = HtmlCompat.FromHtml(string.Join("<br />", infos), HtmlCompat.FromHtmlModeCompact, new ResourceImageGetter(), null);
             // With no lines the card is hidden rather than left as an empty text view.

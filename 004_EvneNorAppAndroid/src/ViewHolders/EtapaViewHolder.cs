@@ -10,13 +10,11 @@ using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Domain;
 using EvneNor.Mobile.Contract.TransferObjects;
-using Google.Android.Material.Button;
 using L3;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Text;
 
 namespace EvneNor.AppAndroid.ViewHolders

@@ -1,14 +1,5 @@
-using Android.Content;
-using Android.Net;
-using Android.Text;
-using Android.Views;
 using Android.Widget;
-using AndroidX.Core.Text;
-using EvneNor.AppAndroid.Activities;
-using EvneNor.AppAndroid.Adapters;
-using EvneNor.AppAndroid.Helpers;
 using EvneNor.Mobile.Contract.TransferObjects;
-using static EvneNor.AppAndroid.Resource;
 
 namespace EvneNor.AppAndroid.ViewHolders {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Android.Graphics.Drawables;
 using Android.Views;
 using AndroidX.Core.Content;
 using Bumptech.Glide;
@@ -7,7 +6,6 @@ using Bumptech.Glide.Load.Engine;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Mobile.Contract.TransferObjects;
-using Java.Lang;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 

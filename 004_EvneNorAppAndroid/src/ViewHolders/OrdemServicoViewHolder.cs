@@ -5,7 +5,6 @@ using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Domain;
 using EvneNor.Mobile.Contract.TransferObjects;
-using EvneNor.Utils;
 using L3;
 
 namespace EvneNor.AppAndroid.ViewHolders;

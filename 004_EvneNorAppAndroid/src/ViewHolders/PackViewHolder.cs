@@ -3,9 +3,7 @@ using EvneNor.AppAndroid.Activities;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Data;
 using EvneNor.AppAndroid.Helpers;
-using EvneNor.Domain;
 using EvneNor.Mobile.Contract.TransferObjects;
-using EvneNor.Utils;
 using L3;
 
 namespace EvneNor.AppAndroid.ViewHolders;

@@ -3,7 +3,6 @@ using AndroidX.Core.Text;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Helpers;
 using EvneNor.Mobile.Contract.TransferObjects;
-using L3;
 using System.Web;
 
 namespace EvneNor.AppAndroid.ViewHolders;

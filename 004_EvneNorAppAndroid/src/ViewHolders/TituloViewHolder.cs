@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using EvneNor.AppAndroid.Adapters;
 using EvneNor.AppAndroid.Helpers;
-using AndroidX.RecyclerView.Widget;
 
 namespace EvneNor.AppAndroid.ViewHolders;
 

@@ -1,5 +1,4 @@
-// Stand-in for Mono.Android, Play Services and Java namespaces that the binding code imports but whose
-// members it does not call; small types the binding signatures name live here too.
+// Stand-in for small Mono.Android, Play Services and Java types that the binding signatures and the app name.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -202,16 +201,6 @@ namespace Java.IO
 		public bool Delete () { if (System.IO.File.Exists (Path)) System.IO.File.Delete (Path); return true; }
 		public override string ToString () => Path;
 	}
-}
-
-namespace Android.App.Job
-{
-	public interface IJobScheduler : IJavaObject { }
-}
-
-namespace Android.Net.Http
-{
-	public interface ISslError : IJavaObject { }
 }
 
 namespace Android.Webkit

@@ -1,12 +1,11 @@
 using System;
 using Android.Content;
-using Android.Gms.Maps.Model;
 using Android.OS;
 using Java.Lang;
 
 namespace EvneNor.AppAndroid.Helpers;
 
-public static class ParceableExtensions
+public static class ParcelableExtensions
 {
     /// <summary>
     /// Returns default when the extra is missing or is not of type T.
@@ -34,9 +33,9 @@ public static class ParceableExtensions
         return intent.GetParcelableExtra(name);
     }
 
-    public static T GetParceableCompat<T>(this Bundle bundle, string name)
+    public static T GetParcelableCompat<T>(this Bundle bundle, string name)
     {
-        var value = bundle.GetParceableCompat(name, typeof(T));
+        var value = bundle.GetParcelableCompat(name, typeof(T));
         if (value is T item)
         {
             return item;
@@ -46,10 +45,9 @@ public static class ParceableExtensions
     }
 
     /// <summary>
-    /// Same version split as for intents; GetParceableCompat keeps this spelling and callers use
-    /// it.
+    /// Same version split as for intents.
     /// </summary>
-    public static object GetParceableCompat(this Bundle bundle, string name, Type type)
+    public static object GetParcelableCompat(this Bundle bundle, string name, Type type)
     {
         if (OperatingSystem.IsAndroidVersionAtLeast(33))
         {
