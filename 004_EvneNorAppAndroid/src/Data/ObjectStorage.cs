@@ -27,8 +27,7 @@ namespace EvneNor.AppAndroid.Data
 
             try
             {
-                var obj = JsonConvert.DeserializeObject<T>(strObj);
-                return obj;
+                return JsonConvert.DeserializeObject<T>(strObj);
             }
             catch
             {
