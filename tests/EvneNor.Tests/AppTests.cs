@@ -32,7 +32,7 @@ namespace EvneNor.Tests
 		static AppTests ()
 		{
 			var raiz = Path.GetFullPath (Path.Combine (AppContext.BaseDirectory, "../../../../.."));
-			Environment.SetEnvironmentVariable ("EVNENOR_RES", Path.Combine (raiz, "004_EvneNorAppAndroid", "Resources"));
+			Environment.SetEnvironmentVariable ("EVNENOR_RES", Path.Combine (raiz, "EvneNor.AppAndroid", "Resources"));
 			Environment.SetEnvironmentVariable ("EVNENOR_DATA", Directory.CreateTempSubdirectory ("evnenor").FullName);
 			NovoBackend ();
 			Device.Start ();

@@ -1,5 +1,5 @@
 // Stand-in for Android.Content.Res.Resources: resolves an id to its name through the app's Resource classes
-// and reads values (strings, colours) from the XML under the resource folder (EVNENOR_RES, default 004_EvneNorAppAndroid/Resources).
+// and reads values (strings, colours) from the XML under the resource folder (EVNENOR_RES, default EvneNor.AppAndroid/Resources).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,7 +35,7 @@ namespace Android.Content.Res
 	public class Resources : Java.Lang.Object
 	{
 		public static Resources System { get; } = new Resources ();
-		public static string Folder => Environment.GetEnvironmentVariable ("EVNENOR_RES") ?? Path.Combine ("004_EvneNorAppAndroid", "Resources");
+		public static string Folder => Environment.GetEnvironmentVariable ("EVNENOR_RES") ?? Path.Combine ("EvneNor.AppAndroid", "Resources");
 
 		public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics ();
 
