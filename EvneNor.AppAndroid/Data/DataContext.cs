@@ -107,7 +107,7 @@ namespace EvneNor.AppAndroid.Data
             var pack = Packs.FirstOrDefault(p => p.GlobalId == packId);
 
             return pack == null
-                ? ((Pack)null, (OrdemServico)null)
+                ? (null, null)
                 : (pack, pack.OrdensServico.FirstOrDefault(os => os.GlobalId == ordemServicoId));
         }
 
@@ -116,7 +116,7 @@ namespace EvneNor.AppAndroid.Data
             var pack = Packs.FirstOrDefault(p => p.GlobalId == packId);
 
             return pack == null
-                ? ((Pack)null, (Parada)null)
+                ? (null, null)
                 : (pack, pack.Paradas.FirstOrDefault(os => os.GlobalId == paradaId));
         }
 
